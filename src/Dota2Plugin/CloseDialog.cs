@@ -1,0 +1,184 @@
+/*
+ * Shows a small fixed tool-window dialog with two radio buttons, a save check box and one image
+ * button, and returns the choice through DialogResult. The constructor loads the icon and the
+ * options object before building the controls. Releasing the mouse on the button reads the radios:
+ * close gives OK, otherwise Abort, and with the check box ticked it first stores 2 or 1 through
+ * SetRoshanNoticeTime.
+ */
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using App.Interop;
+using Dota2Plugin.Options;
+using Dota2Plugin.Properties;
+using Dota2Plugin.Settings2;
+
+namespace Dota2Plugin
+{
+    public class CloseDialog : Form
+    {
+        private IContainer components;
+
+        private Icon CloseDialogIcon;
+
+        private Label label;
+
+        private RadioButton CloseRadio;
+
+        private RadioButton MiniRadio;
+
+        private CheckBox SaveCheckBox;
+
+        private Button Button;
+
+        private IPluginOptions setting;
+
+        public CloseDialog()
+        {
+            this.CloseDialogIcon = Resources.rndota2;
+            // Kept so the click handler can write the choice.
+            this.setting = (IPluginOptions)Dota2Config.GetInstance();
+            this.InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.label = new Label();
+            this.CloseRadio = new RadioButton();
+            this.MiniRadio = new RadioButton();
+            this.SaveCheckBox = new CheckBox();
+            this.Button = new Button();
+            base.SuspendLayout();
+            int tabIndon = 0;
+            label.AutoSize = true;
+            label.Location = new Point(25, 9);
+            label.Name = ResourceLoader.DecodeResourceString(0);
+            label.Size = new Size(79, 13);
+            label.TabIndex = tabIndon;
+            label.Text = ResourceLoader.DecodeResourceString(16);
+            tabIndon = tabIndon + 1;
+            CloseRadio.AutoSize = true;
+            CloseRadio.Font = new Font(ResourceLoader.DecodeResourceString(32), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 134);
+            CloseRadio.Location = new Point(53, 39);
+            CloseRadio.Name = ResourceLoader.DecodeResourceString(76);
+            CloseRadio.Size = new Size(181, 17);
+            CloseRadio.TabIndex = tabIndon;
+            CloseRadio.TabStop = true;
+            CloseRadio.Text = ResourceLoader.DecodeResourceString(106);
+            CloseRadio.UseVisualStyleBackColor = true;
+            tabIndon = tabIndon + 1;
+            MiniRadio.AutoSize = true;
+            MiniRadio.Font = new Font(ResourceLoader.DecodeResourceString(134), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 134);
+            MiniRadio.Location = new Point(53, 63);
+            MiniRadio.Name = ResourceLoader.DecodeResourceString(178);
+            MiniRadio.Size = new Size(77, 17);
+            MiniRadio.TabIndex = tabIndon;
+            MiniRadio.TabStop = true;
+            MiniRadio.Text = ResourceLoader.DecodeResourceString(208);
+            MiniRadio.UseVisualStyleBackColor = true;
+            tabIndon = tabIndon + 1;
+            SaveCheckBox.AutoSize = true;
+            SaveCheckBox.Location = new Point(28, 102);
+            SaveCheckBox.Name = ResourceLoader.DecodeResourceString(220);
+            SaveCheckBox.Size = new Size(86, 17);
+            SaveCheckBox.TabIndex = tabIndon;
+            SaveCheckBox.Text = ResourceLoader.DecodeResourceString(260);
+            SaveCheckBox.UseVisualStyleBackColor = true;
+            tabIndon = tabIndon + 1;
+            Button.BackColor = Color.Transparent;
+            Button.BackgroundImage = Resources.SettingBro_Default;
+            Button.BackgroundImageLayout = ImageLayout.None;
+            Button.FlatAppearance.BorderSize = 0;
+            Button.FlatAppearance.MouseDownBackColor = Color.Transparent;
+            Button.FlatAppearance.MouseOverBackColor = Color.Transparent;
+            Button.FlatStyle = FlatStyle.Flat;
+            Button.ForeColor = Color.Black;
+            Button.Location = new Point(233, 102);
+            Button.Name = ResourceLoader.DecodeResourceString(274);
+            Button.Size = new Size(77, 22);
+            Button.TabIndex = tabIndon;
+            Button.TabStop = false;
+            Button.Text = ResourceLoader.DecodeResourceString(298);
+            Button.UseVisualStyleBackColor = false;
+            Button.MouseDown += new MouseEventHandler(this.Button_MouseDown);
+            Button.MouseLeave += new EventHandler(this.Button_MouseLeave);
+            Button.MouseHover += new EventHandler(this.Button_MouseHover);
+            Button.MouseUp += new MouseEventHandler(this.Button_MouseUp);
+            this.AutoScaleMode = AutoScaleMode.None;
+            this.BackColor = Color.FromArgb(49, 53, 62);
+            this.ClientSize = new Size(344, 132);
+            this.Controls.Add(Button);
+            this.Controls.Add(SaveCheckBox);
+            this.Controls.Add(this.MiniRadio);
+            this.Controls.Add(this.CloseRadio);
+            this.Controls.Add(this.label);
+            this.ForeColor = SystemColors.ControlLight;
+            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.Icon = (Icon)new ComponentResourceManager(typeof(CloseDialog)).GetObject(ResourceLoader.DecodeResourceString(306));
+            this.Name = ResourceLoader.DecodeResourceString(330);
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = ResourceLoader.DecodeResourceString(356);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void Button_MouseUp(object sender, MouseEventArgs e)
+        {
+            bool saveChoice = this.SaveCheckBox.Checked;
+            bool closeChosen = this.CloseRadio.Checked;
+            // Neither radio starts checked, so if the user picks neither, the else branch runs and
+            // the result is Abort.
+            if (closeChosen)
+            {
+                if (saveChoice)
+                {
+                    this.setting.SetRoshanNoticeTime(2);
+                }
+                base.DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                if (saveChoice)
+                {
+                    this.setting.SetRoshanNoticeTime(1);
+                }
+                base.DialogResult = DialogResult.Abort;
+            }
+            // Runs on both paths, whether or not the choice was saved.
+            this.setting.ClearKeyBinds();
+            base.Close();
+        }
+
+        private void Button_MouseHover(object sender, EventArgs e)
+        {
+            Button button = (Button)sender;
+            button.BackgroundImage = global::Dota2Plugin.Properties.Resources.SettingBro_Over;
+        }
+
+        private void Button_MouseDown(object sender, MouseEventArgs e)
+        {
+            Button button = (Button)sender;
+            button.BackgroundImage = global::Dota2Plugin.Properties.Resources.SettingBro_Click;
+        }
+
+        /// <summary>
+        /// Restores the image set in InitializeComponent, undoing the hover and press images.
+        /// </summary>
+        private void Button_MouseLeave(object sender, EventArgs e)
+        {
+            Button button = (Button)sender;
+            button.BackgroundImage = global::Dota2Plugin.Properties.Resources.SettingBro_Default;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Disposes owned components only on an explicit dispose, not during finalization.
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

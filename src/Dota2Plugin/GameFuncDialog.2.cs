@@ -1,0 +1,236 @@
+/*
+ * Runs a settings dialog whose handlers swap skin images, switch which option panel is shown, and
+ * save or restore settings. Buttons in buttonList map by position to panels in optionPanels, so
+ * showing a panel depends on the two lists staying aligned. Confirming runs SaveSettings, which
+ * writes form values into gameSetting as command pairs and into the shared plugin options; the
+ * config files are then copied and message 1028 is posted to windowHandle before the form closes
+ * with OK. Restoring resets gameSetting to defaults and reloads the form from it.
+ */
+using System;
+using System.Windows.Forms;
+using App.Interop;
+using Dota2Plugin.interfaces;
+using Dota2Plugin.Options;
+using KeyboardHook;
+
+namespace Dota2Plugin
+{
+    public partial class GameFuncDialog : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Puts back the default image and closes the form without saving anything and without
+        /// setting a DialogResult, unlike ConfirmSettings.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleButtonClick(object e, System.EventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            SetBackgroundImage(button, GetSettingBroDefaultImage());
+            CloseForm(this);
+        }
+
+        /// <summary>
+        /// Gives every button in buttonList the default image, then gives the sender the click
+        /// image. The order matters: the sender is also in the list, so setting its image first
+        /// would be overwritten by the loop.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ResetOtherButtons(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            foreach (System.Windows.Forms.Button other in this.buttonList)
+            {
+                SetBackgroundImage(other, GetFuncButtonDefaultImage());
+            }
+            SetBackgroundImage(button, GetFuncButtonClickImage());
+        }
+
+        /// <summary>
+        /// Hides every panel, then shows the one at the sender's position in buttonList.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectPanelForButton(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            foreach (System.Windows.Forms.Panel panel in this.optionPanels)
+            {
+                SetControlVisible(panel, false);
+            }
+            // Relies on the sender being in buttonList at the same index as its panel in
+            // optionPanels; a button missing from buttonList gives -1 here.
+            int index = this.buttonList.IndexOf(button);
+            SetControlVisible(this.optionPanels[index], true);
+        }
+
+        /// <summary>
+        /// Swaps in the Close2 image on click; OnPictureMouseUp and OnHelpPictureClick set Close3
+        /// and Close1 the same way.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnPictureClick(object e, System.EventArgs f)
+        {
+            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)e;
+            SetBackgroundImage(pictureBox, GetClose2Image());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnPictureMouseUp(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)e;
+            SetBackgroundImage(pictureBox, GetClose3Image());
+        }
+
+        /// <summary>
+        /// Closes straight away, with the same result as HandleButtonClick minus the image reset.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnCloseMouseClick(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            CloseForm(this);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnHelpPictureClick(object e, System.EventArgs f)
+        {
+            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)e;
+            SetBackgroundImage(pictureBox, GetClose1Image());
+        }
+
+        /// <summary>
+        /// Each of these three handlers only changes the sender's image. OnResetButtonClick does
+        /// not reset any settings, because that happens in ApplyButtonClick.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnSecondaryButtonClick(object e, System.EventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            SetBackgroundImage(button, GetSettingBroHoverImage());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnButtonMouseLeave(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            SetBackgroundImage(button, GetSettingBroClickImage());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnResetButtonClick(object e, System.EventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            SetBackgroundImage(button, GetSettingBroDefaultImage());
+        }
+
+        /// <summary>
+        /// Saves first and then copies, so CopyConfigFiles works from the values SaveSettings has
+        /// just placed in gameSetting. The main window is told only after the copy, and the form
+        /// closes last with DialogResult.OK.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ConfirmSettings(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            SetBackgroundImage(button, GetSettingBroDefaultImage());
+            SaveSettings();
+            SleepThread(1000);
+            CopyConfigFiles(this.gameSetting);
+            PostMessage(this.windowHandle, 1028, 0, 0);
+            SetDialogResult(this, DialogResult.OK);
+            CloseForm(this);
+        }
+
+        /// <summary>
+        /// Resets gameSetting to defaults and then reloads the form from it. If the reset throws,
+        /// the reload is skipped; either failure is shown as a message and the dialog stays open.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ApplyButtonClick(object e, System.Windows.Forms.MouseEventArgs f)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            SetBackgroundImage(button, GetSettingBroDefaultImage());
+            try
+            {
+                ResetSettingsToDefault(this.gameSetting);
+                LoadSettingsToForm();
+            }
+            catch (Exception ex)
+            {
+                ShowMessage(GetExceptionMessage(ex));
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SaveSettings()
+        {
+            IPluginOptions options = (IPluginOptions)LoadSharedState();
+
+            // The null check comes before trimming so that a null text is never trimmed.
+            // Whitespace-only text also counts as empty and is replaced by a default label.
+            if (GetControlText(labelBox) == null || GetStringLength(TrimString(GetControlText(labelBox))) == 0)
+            {
+                SetControlText(labelBox, ResourceLoader.DecodeResourceString(5586));
+            }
+
+            SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5602), GetControlText(closeTextBox));
+            SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5640), GetControlText(autoStartTextBox));
+            SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5706), GetControlText(hotkeyTextBox));
+
+            SetPanelEnabled(options, IsCheckBoxChecked(borderCheckBox));
+            SetPanelActive(options, IsCheckBoxChecked(ctrlCheck));
+            // Stores the key currently held in the static KeyboardHookManager.PressedKey, read at
+            // save time and cut down to a byte.
+            SetPanelMode(options, (byte)KeyboardHookManager.PressedKey);
+            SetPanelHighlight(options, IsCheckBoxChecked(enableLogCheckBox));
+
+            SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5762), GetControlText(speedTextBox));
+
+            // Exactly one of two command pairs is written, depending on enabledCheck.
+            if (IsCheckBoxChecked(enabledCheck))
+            {
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5810), ResourceLoader.DecodeResourceString(5866));
+            }
+            else
+            {
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5872), ResourceLoader.DecodeResourceString(5928));
+            }
+
+            // Only the first checked radio button, tested in this order, writes its two commands.
+            // If none is checked, no mode commands are written and gameSetting keeps whatever it
+            // already held for them.
+            if (IsRadioButtonChecked(modeRadioButton3))
+            {
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5934), ResourceLoader.DecodeResourceString(6008));
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(6014), ResourceLoader.DecodeResourceString(6072));
+            }
+            else if (IsRadioButtonChecked(fastRadioButton))
+            {
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(6078), ResourceLoader.DecodeResourceString(6152));
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(6158), ResourceLoader.DecodeResourceString(6216));
+            }
+            else if (IsRadioButtonChecked(modeRadioButton2))
+            {
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(6222), ResourceLoader.DecodeResourceString(6296));
+                SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(6302), ResourceLoader.DecodeResourceString(6360));
+            }
+
+            // Free-text fields are stored as they are, with no trimming or validation, unlike
+            // labelBox above.
+            SetPanelValue(options, ResourceLoader.DecodeResourceString(6366), GetControlText(delayTextBox));
+            SetPanelValue(options, ResourceLoader.DecodeResourceString(6378), GetControlText(commandBox));
+            SetPanelValue(options, ResourceLoader.DecodeResourceString(6390), GetControlText(aliasBox));
+            SetPanelValue(options, ResourceLoader.DecodeResourceString(6402), GetKeypadImage6());
+
+            SetPanelVisibleFlag(options, IsCheckBoxChecked(autoBuyCheckBox));
+            SetPanelLocked(options, IsCheckBoxChecked(muteCheckBox));
+            SetPanelSelected(options, IsCheckBoxChecked(aXSjedoIEB));
+            SetPanelCollapsed(options, IsCheckBoxChecked(autoLevelCheckBox));
+            SetPanelReadOnly(options, IsCheckBoxChecked(autoStartCheckBox));
+            SetPanelText(options, GetSelectedComboItem(gameModeComboBox).ToString());
+
+            // Refreshing the view comes before saving gameSetting, so gameSetting is written last,
+            // after every command above has been set.
+            RefreshSettingsView(LoadSharedState());
+            SaveSettings(this.gameSetting);
+        }
+    }
+}
