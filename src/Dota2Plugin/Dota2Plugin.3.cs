@@ -223,8 +223,8 @@ namespace Dota2Plugin
         {
             bool isAutoOn;
             bool.TryParse(auto, out isAutoOn);
-            SetHostEnabled(true);
-            gameSetting.adjustmentConfig();
+            EnableControls();
+            gameSetting.Save();
             SetControllerPaused(commandProvider, isAutoOn);
         }
 

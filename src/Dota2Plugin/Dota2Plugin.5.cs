@@ -757,5 +757,119 @@ namespace Dota2Plugin
         {
             ((System.Timers.Timer)timer).Interval = interval;
         }
+
+        /// <summary>
+        /// The switches the main window writes back at exit: auto-spectate, rune position, Roshan
+        /// notice and the auto mode, which IsControllerReady reads back. ResetController saves
+        /// every option.
+        /// </summary>
+        internal static void SetControllerActive(object options, bool flag)
+        {
+            ((global::Dota2Plugin.Options.IPluginOptions)options).SetAutoSpectate(flag);
+        }
+
+        internal static void SetControllerMuted(object options, bool flag)
+        {
+            ((global::Dota2Plugin.Options.IPluginOptions)options).SetRunePosition(flag);
+        }
+
+        internal static void SetControllerLocked(object options, bool flag)
+        {
+            ((global::Dota2Plugin.Options.IPluginOptions)options).SetRuneNotice(flag);
+        }
+
+        internal static void SetControllerPaused(object options, bool flag)
+        {
+            ((global::Dota2Plugin.Options.IPluginOptions)options).SetAutoRestart(flag);
+        }
+
+        internal static bool IsControllerReady(object options)
+        {
+            return ((global::Dota2Plugin.Options.IPluginOptions)options).IsAutoRestartEnabled();
+        }
+
+        internal static void ResetController(object options)
+        {
+            ((global::Dota2Plugin.Options.IPluginOptions)options).ClearKeyBinds();
+        }
+
+        /// <summary>
+        /// The scoreboard reads one player's fields through these.
+        /// </summary>
+        internal static int GetUserTeam(object userInfo)
+        {
+            return ((UserInfo)userInfo).team;
+        }
+
+        internal static int GetUserIndex(object userInfo)
+        {
+            return ((UserInfo)userInfo).index;
+        }
+
+        internal static object GetUserGameId(object userInfo)
+        {
+            return ((UserInfo)userInfo).gameId;
+        }
+
+        internal static object GetHeroName(object userInfo)
+        {
+            return ((UserInfo)userInfo).heroName;
+        }
+
+        internal static object GetVhCount(object userInfo)
+        {
+            return ((UserInfo)userInfo).vhCount;
+        }
+
+        internal static object GetHCount(object userInfo)
+        {
+            return ((UserInfo)userInfo).hCount;
+        }
+
+        internal static object GetNCount(object userInfo)
+        {
+            return ((UserInfo)userInfo).nCount;
+        }
+
+        /// <summary>
+        /// Null parts count as empty, and numbers are written in their plain form.
+        /// </summary>
+        internal static object ConcatObjects(object parts)
+        {
+            return string.Concat((object[])parts);
+        }
+
+        internal static object ConcatTwo(object first, object second)
+        {
+            return string.Concat(first, second);
+        }
+
+        /// <summary>
+        /// Returns the controls whose Name matches, as an array that is empty when none does.
+        /// </summary>
+        internal static object FindControls(object controls, object name, bool searchAllChildren)
+        {
+            return ((System.Windows.Forms.Control.ControlCollection)controls).Find((string)name, searchAllChildren);
+        }
+
+        internal static void SetControlText(object control, object text)
+        {
+            ((System.Windows.Forms.Control)control).Text = (string)text;
+        }
+
+        internal static void SetFormTopMost(object form, bool topMost)
+        {
+            ((System.Windows.Forms.Form)form).TopMost = topMost;
+        }
+
+        internal static void DisposeResource(object resource)
+        {
+            ((System.IDisposable)resource).Dispose();
+        }
+
+        internal static void LogLine(object text)
+        {
+            RNBallLog.WriteLog((string)text);
+        }
     }
 }

@@ -104,7 +104,7 @@ namespace Dota2Plugin
         private void OnSecondaryButtonClick(object e, System.EventArgs f)
         {
             System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
-            SetBackgroundImage(button, GetSettingBroHoverImage());
+            SetBackgroundImage(button, GetSettingBroOverImage());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -222,7 +222,7 @@ namespace Dota2Plugin
 
             SetPanelVisibleFlag(options, IsCheckBoxChecked(autoBuyCheckBox));
             SetPanelLocked(options, IsCheckBoxChecked(muteCheckBox));
-            SetPanelSelected(options, IsCheckBoxChecked(aXSjedoIEB));
+            SetPanelSelected(options, IsCheckBoxChecked(optionCheckBox));
             SetPanelCollapsed(options, IsCheckBoxChecked(autoLevelCheckBox));
             SetPanelReadOnly(options, IsCheckBoxChecked(autoStartCheckBox));
             SetPanelText(options, GetSelectedComboItem(gameModeComboBox).ToString());

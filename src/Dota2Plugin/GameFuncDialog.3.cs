@@ -65,7 +65,7 @@ namespace Dota2Plugin
             autoStartCheckBox.Checked = IsPanelReady(options);
             autoLevelCheckBox.Checked = IsPanelBusy(options);
             muteCheckBox.Checked = IsPanelOpen(options);
-            aXSjedoIEB.Checked = IsPanelEmpty(options);
+            optionCheckBox.Checked = IsPanelEmpty(options);
 
             string selectedMode = (string)GetPanelData(options);
             // The loop never breaks, so when several items share the same text the last one wins.

@@ -354,11 +354,11 @@ namespace Dota2Plugin
         }
 
         /// <summary>
-        /// Returns the result of the Dota2Config method of that name unchanged.
+        /// Returns IsAutoAcceptEnabled of Dota2Config unchanged.
         /// </summary>
         internal static bool HasPendingChanges(object sp)
         {
-            return ((Dota2Config)sp).aLirflfsN1();
+            return ((Dota2Config)sp).IsAutoAcceptEnabled();
         }
 
         internal static void SetCheckBoxChecked(object cb, bool flag)
@@ -368,7 +368,7 @@ namespace Dota2Plugin
 
         internal static bool IsSettingsValid(object sp)
         {
-            return ((Dota2Config)sp).Hfur1TEFfy();
+            return ((Dota2Config)sp).IsLwinEnabled();
         }
 
         internal static void SetControlEnabled(object cb, bool flag)
@@ -527,11 +527,6 @@ namespace Dota2Plugin
         internal static void SetSettingsHighlight(object sp, bool flag)
         {
             ((Dota2Config)sp).SetRoshanNotice(flag);
-        }
-
-        internal static void DisposeForm(object form, bool disposing)
-        {
-            ((Form)form).Dispose(disposing);
         }
 
         internal static void SuspendControlLayout(object uiSettingsForm)

@@ -29,7 +29,7 @@ namespace Dota2Plugin {
 		/// </summary>
 		Dictionary<Keys, string> keyBindings;
 		interfaces.GameSetting gameSetting;
-		Dota2Plugin.Profiles.IValueStore settingsStore;
+		global::Dota2Plugin.Profiles.IValueStore settingsStore;
 		/// <summary>
 		/// Only one text box can be held here at a time, and it is null until one is assigned.
 		/// </summary>

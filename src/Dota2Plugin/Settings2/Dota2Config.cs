@@ -351,7 +351,7 @@ namespace Dota2Plugin.Settings2
 			this.settings[SettingKey.AUTO_ACCEPT.ToString()] = e.ToString();
 		}
 
-		public bool IsHighViewOn()
+		public bool IsLwinTransferEnabled()
 		{
 			bool result=false;
 			if (this.settings.ContainsKey(SettingKey.HIGH_VIEW.ToString()))
@@ -366,7 +366,7 @@ namespace Dota2Plugin.Settings2
 		}
 
 		/// <summary>
-		/// Writes HIGH_VIEW, the key IsHighViewOn reads.
+		/// Writes HIGH_VIEW, the key IsLwinTransferEnabled reads.
 		/// </summary>
 		public void SetLwinTransfer(bool e)
 		{

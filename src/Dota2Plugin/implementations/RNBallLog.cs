@@ -1,5 +1,6 @@
 /*
- * Keeps one shared log writer and a logging switch; CloseLog closes that writer.
+ * Keeps one shared log writer and a logging switch; OpenLog opens that writer, WriteLog adds a
+ * line while the switch is on, and CloseLog closes it.
  */
 using System.IO;
 
@@ -9,6 +10,20 @@ namespace Dota2Plugin.implementations
     {
         static StreamWriter log = null;
         public static bool EnableLog = true;
+
+        public static void OpenLog(string path)
+        {
+            log = new StreamWriter(path, true);
+            log.AutoFlush = true;
+        }
+
+        public static void WriteLog(string text)
+        {
+            if (EnableLog && log != null)
+            {
+                log.WriteLine(text);
+            }
+        }
 
         public static void CloseLog()
         {

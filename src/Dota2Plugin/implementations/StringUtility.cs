@@ -13,14 +13,14 @@ namespace Dota2Plugin.implementations {
     /**
      *  字符串处理工具类
      */
-    public class StringUtility {
+    public static class StringUtility {
         /**
         * 使用: 将JSON串转换为ItemBuild类型
         *
         * 返回值类型: {Dictionary<string, List<string>>}
         */
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Dictionary<string, List<string>> JsonToItemBuild(string json) {
+        public static Dictionary<string, List<string>> JsonToItemBuild(this string json) {
             string cleaned = json.Replace(ResourceLoader.DecodeResourceString(22644), "").Replace(ResourceLoader.DecodeResourceString(22650), "").Replace(ResourceLoader.DecodeResourceString(22656), "").Replace(ResourceLoader.DecodeResourceString(22662), "");
             // Every character of the decoded string acts as a separator on its own, and parts
             // matching neither prefix below are skipped.
@@ -52,7 +52,7 @@ namespace Dota2Plugin.implementations {
          * 返回值类型: {String}
          */
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string ItemBuildToJson(Dictionary<string, List<string>> itembuild) {
+        public static string ItemBuildToJson(this Dictionary<string, List<string>> itembuild) {
             StringBuilder builder = new StringBuilder(ResourceLoader.DecodeResourceString(22742));
             foreach (string key in itembuild.Keys) {
                 builder.Append(ResourceLoader.DecodeResourceString(22750)).Append(key).Append(ResourceLoader.DecodeResourceString(22756));

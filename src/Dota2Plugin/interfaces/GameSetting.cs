@@ -2,7 +2,6 @@
  * Declares a contract for game console commands, key bindings, a console hotkey and quick-buy
  * commands, with setup, saving and defaults.
  */
-using Dota2Plugin.model;
 using System.Windows.Forms;
 
 namespace Dota2Plugin.interfaces
