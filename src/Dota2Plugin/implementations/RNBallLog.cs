@@ -13,7 +13,7 @@ namespace Dota2Plugin.implementations
 
         public static void OpenLog(string path)
         {
-            log = new StreamWriter(path, true);
+            log = new StreamWriter(new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
             log.AutoFlush = true;
         }
 
