@@ -322,18 +322,19 @@ namespace SettingsStore
 		}
 
 		/// <summary>
-		/// Paths are re-resolved first, and File.Copy overwrites existing backups but throws if a
-		/// live source file is missing.
+		/// Paths are re-resolved first, and a backup start-up script found there is kept once as
+		/// my_autoexec.cfg. File.Copy overwrites existing backups but throws if a live source file
+		/// is missing.
 		/// </summary>
 		public void CopyCfgFiles()
 		{
 			this.InitPaths();
-			if (SettingsManager.FileExists(this.backupAutoexecFile) && !SettingsManager.FileExistsAt(SettingsManager.ConcatPaths(SettingsManager.GetFullName(this.backupAutoexecFile), "\\my_autoexec.cfg")))
+			if (SettingsManager.FileExists(this.backupAutoexecFile) && !SettingsManager.FileExistsAt(SettingsManager.ConcatPaths(SettingsManager.GetDirectoryName(this.backupAutoexecFile), "\\my_autoexec.cfg")))
 			{
-				SettingsManager.MoveFile(SettingsManager.GetFullName(this.backupAutoexecFile), SettingsManager.ConcatPaths(SettingsManager.GetFullName(this.backupAutoexecFile), "\\autoexec.cfg"));
+				SettingsManager.MoveFile(SettingsManager.GetFullName(this.backupAutoexecFile), SettingsManager.ConcatPaths(SettingsManager.GetDirectoryName(this.backupAutoexecFile), "\\my_autoexec.cfg"));
 			}
-			SettingsManager.CopyFile(SettingsManager.GetFullName(this.botCfgFile), SettingsManager.GetFullName(this.backupAutoexecFile), true);
-			SettingsManager.CopyFile(SettingsManager.GetFullName(this.autoexecFile), SettingsManager.GetFullName(this.backupBotCfgFile), true);
+			SettingsManager.CopyFile(SettingsManager.GetFullName(this.autoexecFile), SettingsManager.GetFullName(this.backupAutoexecFile), true);
+			SettingsManager.CopyFile(SettingsManager.GetFullName(this.botCfgFile), SettingsManager.GetFullName(this.backupBotCfgFile), true);
 			SettingsManager.CopyFile(SettingsManager.GetFullName(this.fastBuyFile), SettingsManager.GetFullName(this.backupFastBuyFile), true);
 		}
 
@@ -457,6 +458,11 @@ namespace SettingsStore
 		internal static object GetFullName(object obj)
 		{
 			return ((FileSystemInfo)obj).FullName;
+		}
+
+		internal static object GetDirectoryName(object obj)
+		{
+			return ((FileInfo)obj).DirectoryName;
 		}
 
 		internal static void DeleteFile(object obj)

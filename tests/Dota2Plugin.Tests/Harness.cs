@@ -48,9 +48,13 @@ namespace Dota2Plugin.Tests
             }
         }
 
+        /// <summary>
+        /// The key-binding dialog reads three launch options under ids its save does not write,
+        /// so the file holds them.
+        /// </summary>
         internal static void StandIn()
         {
-            Settings("DOTA2_FOLDER=" + Path.Combine(Game, "dota"), "STEAM_FOLDER=" + Path.Combine(Game, "steam"), "DOTA2_VERSION=1");
+            Settings("DOTA2_FOLDER=" + Path.Combine(Game, "dota"), "STEAM_FOLDER=" + Path.Combine(Game, "steam"), "DOTA2_VERSION=1", "6868=c", "6880=a", "6892=d");
         }
 
         internal static object Call(object target, string name, params object[] args)
