@@ -87,10 +87,12 @@ namespace Dota2Plugin
 
             int k = 0;
 
-            for (int m = 0; m < this.Controls.Count; m++)
+            // The links of an earlier showing sit in the body panel; walking back keeps each
+            // index valid as links are removed.
+            for (int m = flowLayoutPanel3.Controls.Count - 1; m >= 0; m--)
             {
-                if (this.Controls[m] is LinkLabel)
-                    this.Controls.RemoveAt(m);
+                if (flowLayoutPanel3.Controls[m] is LinkLabel)
+                    flowLayoutPanel3.Controls.RemoveAt(m);
             }
 
             // With a 1920×1040 working area, x = 1920 − 320 = 1600 and y = 1040 − 235 = 805.
