@@ -32,7 +32,7 @@ namespace Dota2Plugin.Tests
         }
 
         [Fact]
-        public void ClickingALinkThatIsNotHttpOnlyClosesTheNotice()
+        public void ClickingALinkThatIsNotHttpOrWaitingTenSecondsClosesTheNotice()
         {
             Harness.StandIn();
             Dota2Plugin window = new Dota2Plugin();
@@ -42,6 +42,18 @@ namespace Dota2Plugin.Tests
             LinkLabel link = Links(notice)[0];
             Harness.Call(notice, "label_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0]));
             Assert.False(notice.Visible);
+
+            // Shown again, it closes by itself after ten seconds.
+            MatchNoteForm again = Harness.Get<MatchNoteForm>(window, "matchNoteForm");
+            again.SetNewVideoList(new Dictionary<string, string> { { "later", "ftp://127.0.0.1/c" } });
+            again.Show();
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (again.Visible && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.False(again.Visible);
             window.Dispose();
         }
 
