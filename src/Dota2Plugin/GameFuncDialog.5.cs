@@ -133,8 +133,8 @@ namespace Dota2Plugin
             LayoutCheck(this.gamePanel, this.enabledCheck, "enabledCheck", "启用", new Point(170, 100));
             AddControlMouseClick(this.enabledCheck, new MouseEventHandler(OnCheckBoxClick));
             LayoutCheck(this.gamePanel, this.modeRadioButton3, "modeRadioButton3", "模式一", new Point(10, 130));
-            LayoutCheck(this.gamePanel, this.modeRadioButton2, "modeRadioButton2", "模式二", new Point(130, 130));
-            LayoutCheck(this.gamePanel, this.fastRadioButton, "fastRadioButton", "快速", new Point(250, 130));
+            LayoutCheck(this.gamePanel, this.modeRadioButton2, "modeRadioButton2", "模式二", new Point(160, 130));
+            LayoutCheck(this.gamePanel, this.fastRadioButton, "fastRadioButton", "快速", new Point(310, 130));
             SetControlName(this.gameModeComboBox, "gameModeComboBox");
             SetControlLocation(this.gameModeComboBox, new Point(10, 160));
             this.gameModeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
