@@ -199,9 +199,10 @@ namespace Dota2Plugin
             SetControlLocation(button, location);
             SetControlSize(button, new Size(80, 24));
             SetBackgroundImage(button, image);
-            SetBorderSize(GetFlatAppearance(button), 0);
-            SetMouseDownBackColor(GetFlatAppearance(button), GetTransparentColor());
-            SetMouseOverBackColor(GetFlatAppearance(button), GetTransparentColor());
+            object appearance = GetFlatAppearance(button);
+            SetBorderSize(appearance, 0);
+            SetMouseDownBackColor(appearance, GetTransparentColor());
+            SetMouseOverBackColor(appearance, GetTransparentColor());
             SetFlatStyle(button, FlatStyle.Flat);
             SetForeColor(button, GetBlackColor());
             SetUseVisualStyleBackColor(button, false);
