@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -87,14 +88,16 @@ namespace Dota2Plugin.Tests
         /// </summary>
         internal static int Answering(DialogResult result, Action action)
         {
-            int answered = 0;
+            // A quit left by an earlier test's ExitApplication would end the next modal loop at once.
+            Application.DoEvents();
+            HashSet<Form> answered = new HashSet<Form>();
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    answered++;
+                    answered.Add(form);
                     form.DialogResult = result;
                 }
             };
@@ -108,7 +111,7 @@ namespace Dota2Plugin.Tests
                 timer.Stop();
                 timer.Dispose();
             }
-            return answered;
+            return answered.Count;
         }
     }
 }

@@ -15,25 +15,37 @@ namespace Dota2Plugin.Tests
     public class PageTests
     {
         /// <summary>
-        /// Serves one request on this machine with the given text and returns the path asked for.
+        /// Answers every request on this machine with the given text until closed, and records
+        /// the paths asked for. Any request the program's own start makes gets the same answer.
         /// </summary>
-        internal static Thread Serve(string prefix, string text, List<string> asked)
+        internal static HttpListener Serve(string prefix, string text, List<string> asked)
         {
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
+            byte[] body = System.Text.Encoding.ASCII.GetBytes(text);
             Thread thread = new Thread(() =>
             {
-                HttpListenerContext context = listener.GetContext();
-                asked.Add(context.Request.Url.AbsolutePath);
-                byte[] body = System.Text.Encoding.ASCII.GetBytes(text);
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-                listener.Close();
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        lock (asked)
+                        {
+                            asked.Add(context.Request.Url.AbsolutePath);
+                        }
+                        context.Response.Close(body, true);
+                    }
+                }
+                catch (Exception)
+                {
+                    // Closing the listener ends the loop.
+                }
             });
+            thread.IsBackground = true;
             thread.Start();
-            return thread;
+            return listener;
         }
 
         [Fact]
@@ -42,10 +54,10 @@ namespace Dota2Plugin.Tests
             Harness.StandIn();
             Dota2Plugin window = new Dota2Plugin();
             List<string> asked = new List<string>();
-            Thread server = Serve("http://127.0.0.1:18090/", "page", asked);
+            HttpListener server = Serve("http://127.0.0.1:18090/", "page", asked);
             // Mono's browser has no document to hand the text to.
             Assert.ThrowsAny<Exception>(() => window.appget("http://127.0.0.1:18090/news"));
-            server.Join(5000);
+            server.Close();
             Assert.Equal(new[] { "/news" }, asked);
             window.Dispose();
         }

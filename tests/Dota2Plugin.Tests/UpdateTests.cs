@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -21,15 +22,15 @@ namespace Dota2Plugin.Tests
             Assert.False(File.Exists(update));
 
             List<string> asked = new List<string>();
-            Thread server = PageTests.Serve("http://127.0.0.1:18089/", "100", asked);
+            HttpListener server = PageTests.Serve("http://127.0.0.1:18089/", "100", asked);
             Harness.Call(window, "DownloadAndApplyUpdate");
-            server.Join(5000);
-            Assert.Single(asked);
+            server.Close();
+            Assert.NotEmpty(asked);
             Assert.False(File.Exists(update));
 
             server = PageTests.Serve("http://127.0.0.1:18089/", "101", asked);
             Harness.Call(window, "DownloadAndApplyUpdate");
-            server.Join(5000);
+            server.Close();
             Assert.Equal(Properties.Resources.Update, File.ReadAllBytes(update));
             window.Dispose();
         }
