@@ -400,8 +400,9 @@ namespace Dota2Plugin
 
         /// <summary>
         /// Asks the update address for the newest version; only when it differs from VersionCode
-        /// is the update program written beside this one and started, and this one ends. An
-        /// address that cannot be reached leaves the program running.
+        /// is the update program written beside this one and started, and this one ends through
+        /// ExitProgram on the window's own thread. An address that cannot be reached leaves the
+        /// program running.
         /// </summary>
         private void DownloadAndApplyUpdate()
         {
@@ -423,7 +424,7 @@ namespace Dota2Plugin
                 SetProcessFileName(startInfo, updateFile);
                 SetUseShellExecute(startInfo, false);
                 StartProcess(process);
-                ExitApplication();
+                Invoke(new MethodInvoker(ExitProgram));
             }
             catch (Exception)
             {
