@@ -401,8 +401,9 @@ namespace Dota2Plugin
         /// <summary>
         /// Asks the update address for the newest version; only when it differs from VersionCode
         /// is the update program written beside this one and started, and this one ends through
-        /// ExitProgram on the window's own thread. An address that cannot be reached leaves the
-        /// program running.
+        /// ExitProgram on the window's own thread, then ends its process, which also closes any
+        /// dialog the constructor has open before the message loop runs. An address that cannot be
+        /// reached leaves the program running.
         /// </summary>
         private void DownloadAndApplyUpdate()
         {
@@ -425,6 +426,7 @@ namespace Dota2Plugin
                 SetUseShellExecute(startInfo, false);
                 StartProcess(process);
                 Invoke(new MethodInvoker(ExitProgram));
+                Environment.Exit(0);
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -10,7 +11,7 @@ namespace Dota2Plugin.Tests
     public class UpdateTests
     {
         [Fact]
-        public void OnlyAnotherVersionWritesAndStartsTheUpdateProgram()
+        public void OnlyAnotherVersionWritesAndStartsTheUpdateProgramAndEndsTheProgram()
         {
             Harness.StandIn();
             Dota2Plugin window = new Dota2Plugin();
@@ -27,12 +28,35 @@ namespace Dota2Plugin.Tests
             server.Close();
             Assert.NotEmpty(asked);
             Assert.False(File.Exists(update));
-
-            server = PageTests.Serve("http://127.0.0.1:18089/", "101", asked);
-            Harness.Call(window, "DownloadAndApplyUpdate");
-            server.Close();
-            Assert.Equal(Properties.Resources.Update, File.ReadAllBytes(update));
             window.Dispose();
+
+            // Another version ends the process, so the program itself is started, at the update
+            // address of its own App.config: with settings, with none (the no-edition message is
+            // open) and with unreadable ones (the message, then the settings dialog).
+            server = PageTests.Serve("http://127.0.0.1:8089/", "101", asked);
+            foreach (string[] settings in new[] { null, new string[0], new[] { "DOTA2_FOLDER=/nowhere", "DOTA2_VERSION=1" } })
+            {
+                if (settings == null)
+                {
+                    Harness.StandIn();
+                }
+                else
+                {
+                    Harness.Settings(settings);
+                }
+                ProcessStartInfo start = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + typeof(Dota2Plugin).Assembly.Location + "\"");
+                start.UseShellExecute = false;
+                Process program = Process.Start(start);
+                bool ended = program.WaitForExit(12000);
+                if (!ended)
+                {
+                    program.Kill();
+                }
+                Assert.True(ended);
+                Assert.Equal(Properties.Resources.Update, File.ReadAllBytes(update));
+                File.Delete(update);
+            }
+            server.Close();
         }
     }
 }
