@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -34,16 +35,9 @@ namespace Dota2Plugin.Tests
             // address of its own App.config: with settings, with none (the no-edition message is
             // open) and with unreadable ones (the message, then the settings dialog).
             server = PageTests.Serve("http://127.0.0.1:8089/", "101", asked);
-            foreach (string[] settings in new[] { null, new string[0], new[] { "DOTA2_FOLDER=/nowhere", "DOTA2_VERSION=1" } })
+            foreach (Action settings in new Action[] { Harness.StandIn, () => Harness.Settings(), () => Harness.Settings("DOTA2_FOLDER=/nowhere", "DOTA2_VERSION=1") })
             {
-                if (settings == null)
-                {
-                    Harness.StandIn();
-                }
-                else
-                {
-                    Harness.Settings(settings);
-                }
+                settings();
                 ProcessStartInfo start = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + typeof(Dota2Plugin).Assembly.Location + "\"");
                 start.UseShellExecute = false;
                 Process program = Process.Start(start);
