@@ -57,6 +57,11 @@ namespace Dota2Plugin
 					continue;
 				}
 				string[] fields = text.Trim().Split(ResourceLoader.DecodeResourceString(28784).ToCharArray());
+				// A record that lacks any of the fields read below is skipped.
+				if(fields.Length <= 41)
+				{
+					continue;
+				}
 				string dateText = fields[23].Trim();
 				// Only a 19-character timestamp reaches ParseExact; records with any other length
 				// are skipped instead of being parsed.
@@ -159,13 +164,13 @@ namespace Dota2Plugin
 					string text2 = array[i - 1].Substring(array[i - 1].IndexOf(ResourceLoader.DecodeResourceString(29068)) + 1);
 					dictionary[text] = text2;
 				}
+				// The value under one key is copied to another whenever the note text changed, even
+				// when nothing new was found, so the next run compares against this snapshot.
+				this.noteValues[ResourceLoader.DecodeResourceString(29074)] = this.noteValues[ResourceLoader.DecodeResourceString(29112)];
 				if(dictionary.Count <= 0)
 				{
 					return;
 				}
-				// The value under one key is copied to another only when something new was found,
-				// so the next run compares against this snapshot.
-				this.noteValues[ResourceLoader.DecodeResourceString(29074)] = this.noteValues[ResourceLoader.DecodeResourceString(29112)];
 				this.noteForm.SetNewVideoList(dictionary);
 				this.noteForm.ShowDialog();
 				return;

@@ -52,9 +52,10 @@ namespace Dota2Plugin
             {
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new NoteValuesBinder();
-                FileStream fsOpen = new FileStream(saveFile.FullName, FileMode.Open, FileAccess.Read);
-                noteValues = (Dictionary<string, string>)formatter.Deserialize(fsOpen);
-                fsOpen.Close();
+                using (FileStream fsOpen = new FileStream(saveFile.FullName, FileMode.Open, FileAccess.Read))
+                {
+                    noteValues = (Dictionary<string, string>)formatter.Deserialize(fsOpen);
+                }
             }
         }
 
@@ -167,8 +168,8 @@ namespace Dota2Plugin
                                 File.Move(old.FullName, file.FullName);
                             }
                             old.Delete();
-                            StreamWriter streamWriter = old.CreateText();
                             Dictionary<string, List<string>> itemBuild = val.JsonToItemBuild();
+                            StreamWriter streamWriter = old.CreateText();
                             streamWriter.WriteLine("{");
                             streamWriter.WriteLine("\"seedHero\": \"\",");
                             streamWriter.WriteLine("\"Configurations\": [{");

@@ -54,7 +54,8 @@ namespace Dota2Plugin
                         secondTeamCount += 1;
                         break;
                     default:
-                        break;
+                        // Users of any other team, such as spectators, get no row.
+                        continue;
                 }
                 // A sixth team 3 user would get 5 + 5 = 10 and is skipped, because the panel only
                 // has rows 0 to 9.
@@ -95,10 +96,6 @@ namespace Dota2Plugin
                 {
                     continue;
                 }
-                if (rowCount > 9)
-                {
-                    continue;
-                }
                 // Free slots fill the top half first. With three team 2 users, the next unassigned
                 // user gets row 3. Once firstTeamCount reaches 5, unassigned users go to row 5 +
                 // secondTeamCount instead.
@@ -111,6 +108,12 @@ namespace Dota2Plugin
                 {
                     rowCount = 5 + secondTeamCount;
                     secondTeamCount += 1;
+                }
+                // With both halves full the row is 10, which the panel lacks, so the user is
+                // skipped.
+                if (rowCount > 9)
+                {
+                    continue;
                 }
                 LogLine(ConcatObjects(new object[] { App.Interop.ResourceLoader.DecodeResourceString(32552), rowCount, App.Interop.ResourceLoader.DecodeResourceString(32590), GetUserIndex(userInfo), App.Interop.ResourceLoader.DecodeResourceString(32596), GetUserGameId(userInfo), App.Interop.ResourceLoader.DecodeResourceString(32602), GetUserTeam(userInfo) }));
                 Label labelName;

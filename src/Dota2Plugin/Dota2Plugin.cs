@@ -93,14 +93,21 @@ namespace Dota2Plugin
                 // Recovery path: a message is shown and settingDialog opens modally on this form.
                 // Only an OK result leads to a second attempt.
                 ShowMessage(ResourceLoader.DecodeResourceString(24150));
+                // When the settings could not be read at all, the dialogs were never built, so they
+                // are built here from a second reading.
+                if (settingDialog == null)
+                {
+                    commandProvider = (IPluginOptions)GetCurrentSettings();
+                    closeDialog = new CloseDialog();
+                    settingDialog = new SettingDialog();
+                }
                 DialogResult ok = ShowDialogOn(settingDialog, this);
                 if (ok == DialogResult.OK)
                 {
                     try
                     {
                         // The retry recreates only gameFuncDialog and gameSetting. If it fails
-                        // again, controls are disabled, but execution still continues to the
-                        // checkbox setup below.
+                        // again, controls are disabled and setup stops, as after a cancel.
                         gameFuncDialog = new GameFuncDialog(this);
                         gameSetting = (GameSetting)LoadSettings();
                     }
@@ -108,6 +115,7 @@ namespace Dota2Plugin
                     {
                         ShowMessage(ResourceLoader.DecodeResourceString(24188));
                         DisableControls();
+                        return;
                     }
                 }
                 else

@@ -210,7 +210,7 @@ namespace Dota2Plugin
             SettingsManager.GetInstance().SetFastPurchase(fp);
 
             fp = ResourceLoader.DecodeResourceString(3254);
-            for (int i = 7; i < 12; i++)
+            for (int i = 6; i < 12; i++)
             {
                 if ((list[i] != "") && (list[i] != "-"))
                 {
@@ -234,7 +234,7 @@ namespace Dota2Plugin
             SettingsManager.GetInstance().SetFastPurchase(fp);
 
             fp = ResourceLoader.DecodeResourceString(3838);
-            for (int i = 13; i < 18; i++)
+            for (int i = 12; i < 18; i++)
             {
                 if ((list[i] != "") && (list[i] != "-"))
                 {

@@ -4,8 +4,9 @@
  * every value once. The key handlers turn a pressed key into a name through keyBindings and reject
  * keys missing from that map as well as the two bracket keys. An accepted key is stored either as
  * a function binding in gameSetting or as the global key in KeyboardHookManager.PressedKey.
- * activeTextBox is state shared between handlers: OnValueBoxClick sets it and OnBindingKeyDown
- * writes into it, so a field must be clicked before a key is bound.
+ * activeTextBox is state shared between handlers: OnValueBoxClick sets it on a click and
+ * OnBindingKeyDown sets it to the field that gets the key, clicked or reached by keyboard, and
+ * writes into it.
  */
 using System;
 using System.Windows.Forms;
@@ -161,8 +162,9 @@ namespace Dota2Plugin
                 }
             }
 
-            // Precondition: activeTextBox was set by OnValueBoxClick. The new name is shown in it
-            // and stored under that box's Name.
+            // The new name is shown in the field that got the key and stored under that box's
+            // Name.
+            activeTextBox = (TextBox)sender;
             activeTextBox.Text = keyName;
             ApplyKeyBind(gameSetting, keyName, activeTextBox.Name);
             this.hotkeyPanel.Focus();

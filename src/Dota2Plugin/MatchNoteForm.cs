@@ -63,6 +63,8 @@ namespace Dota2Plugin
 
             timer.Enabled = false;
             timer.AutoReset = false;
+            // The tick runs on the form's own thread, where Close may be called.
+            timer.SynchronizingObject = this;
 
             timer.Elapsed += new ElapsedEventHandler(this.timerElapsed);
         }
@@ -139,7 +141,8 @@ namespace Dota2Plugin
         private void MatchNoteForm_FormClosing(object e, FormClosingEventArgs f)
         {
             // Every close path comes through here, so the window always fades out over one second
-            // before it goes away.
+            // before it goes away, and the countdown stops until the next showing.
+            timer.Enabled = false;
             AnimateWindow(this.Handle, 1000, AW_HIDE | AW_BLEND);
         }
 

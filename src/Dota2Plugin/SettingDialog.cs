@@ -131,7 +131,7 @@ namespace Dota2Plugin
             textBoxVersionFolder.Text = options.GetSteamFolder();
 
             checkBoxStartup.Checked  = options.IsExitActionEnabled();
-            checkBoxHighView.Checked = options.IsExitActionEnabled();
+            checkBoxHighView.Checked = options.IsHighViewEnabled();
         }
 
         private bool ApplySetting()

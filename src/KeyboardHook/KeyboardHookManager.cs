@@ -339,7 +339,7 @@ namespace KeyboardHook
             scanCodes[Keys.NumPad9] = 73;
             scanCodes[Keys.ControlKey] = 29;
             scanCodes[Keys.ShiftKey] = 42;
-            scanCodes[Keys.Alt] = 184;
+            scanCodes[Keys.Menu] = 56;
             scanCodes[Keys.Decimal] = 83;
         }
 

@@ -48,12 +48,16 @@ namespace LocalFileStore
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IValueStore Instance()
         {
-            // Builds the store on first use, and later calls return the same object.
+            // Builds the store on first use, and later calls return the same object; the second
+            // test inside the lock stops two first callers from each building one.
             if(instance == null) 
             {
                 lock(syncRoot) 
                 {
-                    instance = new ConfigFileStore();
+                    if(instance == null) 
+                    {
+                        instance = new ConfigFileStore();
+                    }
                 }
             }
             return ((IValueStore)(instance));

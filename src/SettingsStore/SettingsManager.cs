@@ -227,11 +227,12 @@ namespace SettingsStore
 				}
 				else
 				{
-					// Matching is by prefix, and the value starts one character after the command
-					// name. For command "abc" and line "abc 5", SubstringFrom(text, 4) gives "5".
+					// Matching is by the command name and the space Save writes after it, and the
+					// value starts one character after the name. For command "abc" and line
+					// "abc 5", SubstringFrom(text, 4) gives "5", while line "abcd 5" is not its.
 					foreach (string current in this.commands.Keys)
 					{
-						if (SettingsManager.StartsWithText(text, current) && SettingsManager.GetLength(text) > SettingsManager.GetLength(current))
+						if (SettingsManager.StartsWithText(text, current + " ") && SettingsManager.GetLength(text) > SettingsManager.GetLength(current))
 						{
 							string text2 = (string)SettingsManager.SubstringFrom(text, SettingsManager.GetLength(current) + 1);
 							dictionary[current] = text2;

@@ -110,7 +110,13 @@ namespace Dota2Plugin.Settings2
 				// GetFastPurchaseItems and GetLaunchOption depend on that.
 				while ((text = streamReader.ReadLine()) != null && text.Length > 0)
 				{
-					string[] array = text.Split(new char[] { '=' });
+					// Only the first separator splits, so a value may hold '=' too; a line without
+					// one holds no pair and is skipped.
+					string[] array = text.Split(new char[] { '=' }, 2);
+					if (array.Length < 2)
+					{
+						continue;
+					}
 					this.settings[array[0]] = array[1];
 				}
 				streamReader.Close();
@@ -634,6 +640,7 @@ namespace Dota2Plugin.Settings2
 					if (registryKey != null)
 					{
 						string value = registryKey.GetValue(ResourceLoader.DecodeResourceString(21198)).ToString();
+						registryKey.Close();
 						value = value.Replace(ResourceLoader.DecodeResourceString(21220), ResourceLoader.DecodeResourceString(21226));
 						text = value;
 					}
@@ -667,6 +674,7 @@ namespace Dota2Plugin.Settings2
 					if (registryKey != null)
 					{
 						string text = registryKey.GetValue(ResourceLoader.DecodeResourceString(21276)).ToString();
+						registryKey.Close();
 						text = text.Replace(ResourceLoader.DecodeResourceString(21298), ResourceLoader.DecodeResourceString(21304));
 						path = text + ResourceLoader.DecodeResourceString(21310);
 					}
@@ -709,6 +717,7 @@ namespace Dota2Plugin.Settings2
 					if (registryKey != null)
 					{
 						string text = registryKey.GetValue(ResourceLoader.DecodeResourceString(21416)).ToString();
+						registryKey.Close();
 						text = text.Replace(ResourceLoader.DecodeResourceString(21438), ResourceLoader.DecodeResourceString(21444));
 						path = text + ResourceLoader.DecodeResourceString(21450);
 					}
