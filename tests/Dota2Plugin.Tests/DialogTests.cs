@@ -33,6 +33,10 @@ namespace Dota2Plugin.Tests
             Bind(dialog, "altKeyTextBox", Keys.Q);
             Bind(dialog, "ctrlKeyTextBox", Keys.W);
             Assert.True(string.IsNullOrEmpty(Harness.Get<TextBox>(dialog, "keyTextBox").Text));
+            // A field reached by keyboard, not clicked, gets the key itself.
+            Harness.Call(dialog, "OnBindingKeyDown", Harness.Get<TextBox>(dialog, "shiftKeyTextBox"), new KeyEventArgs(Keys.E));
+            Assert.Equal("e", Harness.Get<TextBox>(dialog, "shiftKeyTextBox").Text);
+            Assert.Equal("w", Harness.Get<TextBox>(dialog, "ctrlKeyTextBox").Text);
             Harness.Call(dialog, "OnFieldKeyUp", Harness.Get<TextBox>(dialog, "bindingBox"), new KeyEventArgs(Keys.F));
             Assert.Equal(Keys.F, KeyboardHookManager.PressedKey);
             Harness.Get<ComboBox>(dialog, "gameModeComboBox").SelectedIndex = 2;

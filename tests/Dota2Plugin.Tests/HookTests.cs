@@ -64,13 +64,19 @@ namespace Dota2Plugin.Tests
             {
                 daemon.getUserIds().Add(new UserInfo { team = 3, gameId = "dire" + i, heroName = "hero" + i });
             }
+            // With both halves full, an unassigned user finds no row and is left out.
+            for (int i = 1; i < 5; i++)
+            {
+                daemon.getUserIds().Add(new UserInfo { team = 2, gameId = "radiant" + i });
+            }
+            daemon.getUserIds().Add(new UserInfo { team = 0, gameId = "unassigned" });
             Post(window, 1056);
             ScoresPanel panel = Harness.Get<ScoresPanel>(window, "scoresPanel");
             Assert.True(panel.Visible);
             Assert.Equal("radiant", panel.Controls["324740"].Text);
             Assert.Equal("dire0", panel.Controls["324745"].Text);
             Assert.Equal("hero4", panel.Controls["324909"].Text);
-            Assert.DoesNotContain(panel.Controls.Cast<Control>(), c => c.Text == "dire5");
+            Assert.DoesNotContain(panel.Controls.Cast<Control>(), c => c.Text == "dire5" || c.Text == "unassigned");
             Post(window, 1058);
             Assert.False(panel.Visible);
             window.Dispose();

@@ -46,11 +46,38 @@ namespace Dota2Plugin.Tests
                 Assert.Equal(2, answered);
                 Assert.False(Harness.Get<CheckBox>(window, "saveCheckBox").Enabled);
                 window.Dispose();
+
+                // OK retries; a second failure shows another message and stops as a cancel does.
+                Harness.StandIn();
+                answered = Harness.Answering(DialogResult.OK, () => window = new Dota2Plugin());
+                Assert.Equal(3, answered);
+                Assert.False(Harness.Get<CheckBox>(window, "saveCheckBox").Enabled);
+                window.Dispose();
             }
             finally
             {
                 File.Move(defaults + ".away", defaults);
             }
+
+            // Options that cannot be read at first (a folder stands in their place until the
+            // message shows): the dialogs are built from a second reading, and OK recovers.
+            Harness.StandIn();
+            File.Move(Harness.SettingsFile, Harness.SettingsFile + ".away");
+            Directory.CreateDirectory(Harness.SettingsFile);
+            Timer restore = new Timer();
+            restore.Interval = 50;
+            restore.Tick += delegate
+            {
+                restore.Stop();
+                Directory.Delete(Harness.SettingsFile);
+                File.Move(Harness.SettingsFile + ".away", Harness.SettingsFile);
+            };
+            restore.Start();
+            Dota2Plugin recovered = null;
+            Assert.Equal(2, Harness.Answering(DialogResult.OK, () => recovered = new Dota2Plugin()));
+            Assert.True(Harness.Get<CheckBox>(recovered, "saveCheckBox").Enabled);
+            Assert.NotNull(Harness.Get<object>(recovered, "gameSetting"));
+            recovered.Dispose();
         }
 
         [Fact]
@@ -100,6 +127,12 @@ namespace Dota2Plugin.Tests
             Harness.Settings();
             Dota2Plugin window = null;
             Harness.Answering(DialogResult.OK, () => window = new Dota2Plugin());
+            // Each option box shows its own stored option.
+            Dota2Config.GetInstance().SetHighView(true);
+            SettingDialog dialog = new SettingDialog();
+            Assert.True(Harness.Get<CheckBox>(dialog, "checkBoxHighView").Checked);
+            Assert.False(Harness.Get<CheckBox>(dialog, "checkBoxStartup").Checked);
+            dialog.Dispose();
             Harness.Answering(DialogResult.OK, () => Harness.Call(window, "OnSettingMouseUp", null, Harness.Click));
             Assert.True(Harness.Get<CheckBox>(window, "saveCheckBox").Enabled);
             window.Dispose();

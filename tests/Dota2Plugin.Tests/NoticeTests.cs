@@ -47,12 +47,15 @@ namespace Dota2Plugin.Tests
             MatchNoteForm again = Harness.Get<MatchNoteForm>(window, "matchNoteForm");
             again.SetNewVideoList(new Dictionary<string, string> { { "later", "ftp://127.0.0.1/c" } });
             again.Show();
+            // Closing from another thread than the form's own is refused, as under a debugger.
+            Control.CheckForIllegalCrossThreadCalls = true;
             DateTime end = DateTime.Now.AddSeconds(15);
             while (again.Visible && DateTime.Now < end)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
             }
+            Control.CheckForIllegalCrossThreadCalls = false;
             Assert.False(again.Visible);
             window.Dispose();
         }
@@ -75,6 +78,12 @@ namespace Dota2Plugin.Tests
             Dota2Config.GetInstance().SetAutoRestart(false);
             // Past the two early returns the poll reads the note under another id.
             Assert.Throws<KeyNotFoundException>(() => window.videoNote_OnProcess(null, null));
+
+            // Changed note text with no new marker part still becomes the snapshot.
+            noteValues["28874"] = noteValues["29112"] = "changed";
+            noteValues["28980"] = "older";
+            window.videoNote_OnProcess(null, null);
+            Assert.Equal("changed", noteValues["29074"]);
             window.Dispose();
         }
     }

@@ -133,14 +133,18 @@ namespace Dota2Plugin.Tests
             Harness.StandIn();
             Dota2Plugin window = new Dota2Plugin();
             FastPurchase fastPurchase = Harness.Get<FastPurchase>(window, "fastPurchase");
-            string list = string.Join(",", Enumerable.Repeat("-", 18).Concat(new[] { "", "", "" }));
+            // The first slot of the second and third groups holds a hero whose items are known.
+            Harness.Get<Dictionary<string, string>>(fastPurchase, "hero")["368"] = "item_a-item_b";
+            string[] slots = Enumerable.Repeat("-", 18).Concat(new[] { "", "", "" }).ToArray();
+            slots[6] = slots[12] = "368";
+            string list = string.Join(",", slots);
             fastPurchase.saveFastPurchase(list);
             Assert.Equal(list, fastPurchase.loadDefault());
             SettingsStore.SettingsManager.GetInstance().Save();
             string bot = File.ReadAllText(Path.Combine(Application.StartupPath, "cfg", "pudgebot.cfg"));
             Assert.Contains("267030143248", bot);
-            Assert.Contains("325435983832", bot);
-            Assert.Contains("383841824416", bot);
+            Assert.Contains("32543506item_a3544item_b359235983832", bot);
+            Assert.Contains("38384090item_a4128item_b417641824416", bot);
             window.Dispose();
         }
     }
