@@ -3,7 +3,7 @@
  * button, and returns the choice through DialogResult. The constructor loads the icon and the
  * options object before building the controls. Releasing the mouse on the button reads the radios:
  * close gives OK, otherwise Abort, and with the check box ticked it first stores 2 or 1 through
- * SetRoshanNoticeTime.
+ * SetExitAction.
  */
 using System;
 using System.ComponentModel;
@@ -133,7 +133,7 @@ namespace Dota2Plugin
             {
                 if (saveChoice)
                 {
-                    this.setting.SetRoshanNoticeTime(2);
+                    this.setting.SetExitAction(2);
                 }
                 base.DialogResult = DialogResult.OK;
             }
@@ -141,12 +141,12 @@ namespace Dota2Plugin
             {
                 if (saveChoice)
                 {
-                    this.setting.SetRoshanNoticeTime(1);
+                    this.setting.SetExitAction(1);
                 }
                 base.DialogResult = DialogResult.Abort;
             }
             // Runs on both paths, whether or not the choice was saved.
-            this.setting.ClearKeyBinds();
+            this.setting.Save();
             base.Close();
         }
 

@@ -351,7 +351,7 @@ namespace Dota2Plugin
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetControlCollection2(object e)
+        internal static object GetControlCollection(object e)
         {
             return ((System.Windows.Forms.Control)e).Controls;
         }

@@ -174,15 +174,13 @@ namespace Dota2Plugin
         }
 
         /// <summary>
-        /// Each option reader forwards one call. GetRowCount gives the display time and
-        /// GetItemCount the Roshan notice time. GetCurrentEntry gives the Steam folder,
-        /// GetCurrentItem the version and GetSelectedItem the game folder. IsSourceSelected,
-        /// IsSourceValid, HasSourceChanges and IsSourceReady give the startup, auto-spectate,
-        /// rune-position and Roshan-notice switches.
+        /// Each option reader forwards the call it is named after. GetExitAction gives the close
+        /// choice and GetDota2Version the edition. HasBothEditions tells whether both editions'
+        /// folders are stored.
         /// </summary>
-        internal static int GetRowCount(object options)
+        internal static int GetExitAction(object options)
         {
-            return ((global::Dota2Plugin.Options.IPluginOptions)options).GetDisplayTime();
+            return ((global::Dota2Plugin.Options.IPluginOptions)options).GetExitAction();
         }
 
         /// <summary>
@@ -249,14 +247,14 @@ namespace Dota2Plugin
         /// Returns the folder that Dota2Config resolves, whereas GetCurrentSettings returns the
         /// config instance itself.
         /// </summary>
-        internal static object GetSettingsValue()
+        internal static object ResolveDotaFolder()
         {
             return global::Dota2Plugin.Settings2.Dota2Config.ResolveDotaFolder();
         }
 
-        internal static int GetItemCount(object options)
+        internal static int GetDota2Version(object options)
         {
-            return ((global::Dota2Plugin.Options.IPluginOptions)options).GetRoshanNoticeTime();
+            return ((global::Dota2Plugin.Options.IPluginOptions)options).GetDota2Version();
         }
 
         /// <summary>
@@ -268,7 +266,7 @@ namespace Dota2Plugin
             return ((string)text).Length;
         }
 
-        internal static object GetCurrentEntry(object options)
+        internal static object GetSteamFolder(object options)
         {
             return ((global::Dota2Plugin.Options.IPluginOptions)options).GetSteamFolder();
         }
@@ -527,7 +525,7 @@ namespace Dota2Plugin
         /// <summary>
         /// Passes the coordinates unchanged to the hook manager's ClickMouse.
         /// </summary>
-        internal static void MoveWindow(object hookManager, int x, int y)
+        internal static void ClickMouse(object hookManager, int x, int y)
         {
             ((global::KeyboardHook.KeyboardHookManager)hookManager).ClickMouse(x, y);
         }
@@ -548,11 +546,11 @@ namespace Dota2Plugin
         }
 
         /// <summary>
-        /// Stores the given value as the auto-spectate delay.
+        /// Stores the given value as the edition.
         /// </summary>
-        internal static void SetItemIndex(object options, int delay)
+        internal static void SetDota2Version(object options, int version)
         {
-            ((global::Dota2Plugin.Options.IPluginOptions)options).SetAutoSpectateDelay(delay);
+            ((global::Dota2Plugin.Options.IPluginOptions)options).SetDota2Version(version);
         }
 
         /// <summary>
@@ -581,9 +579,9 @@ namespace Dota2Plugin
             return global::Dota2Plugin.Settings2.Dota2Config.GetInstance();
         }
 
-        internal static object GetCurrentItem(object options)
+        internal static object GetPwDota2Folder(object options)
         {
-            return ((global::Dota2Plugin.Options.IPluginOptions)options).GetDota2Version();
+            return ((global::Dota2Plugin.Options.IPluginOptions)options).GetPwDota2Folder();
         }
 
         internal static void SetRadioChecked(object radioButton, bool isChecked)
@@ -591,14 +589,14 @@ namespace Dota2Plugin
             ((System.Windows.Forms.RadioButton)radioButton).Checked = isChecked;
         }
 
-        internal static object GetSelectedItem(object options)
+        internal static object GetDota2Folder(object options)
         {
             return ((global::Dota2Plugin.Options.IPluginOptions)options).GetDota2Folder();
         }
 
-        internal static bool IsSourceSelected(object options)
+        internal static bool HasBothEditions(object options)
         {
-            return ((global::Dota2Plugin.Options.IPluginOptions)options).IsStartupEnabled();
+            return ((global::Dota2Plugin.Options.IPluginOptions)options).HasBothEditions();
         }
 
         internal static void SetControlEnabled(object control, bool enabled)
@@ -619,17 +617,17 @@ namespace Dota2Plugin
             return (string)first == (string)second;
         }
 
-        internal static bool IsSourceValid(object options)
+        internal static bool IsAutoSpectateEnabled(object options)
         {
             return ((global::Dota2Plugin.Options.IPluginOptions)options).IsAutoSpectateEnabled();
         }
 
-        internal static bool HasSourceChanges(object options)
+        internal static bool IsRunePositionEnabled(object options)
         {
             return ((global::Dota2Plugin.Options.IPluginOptions)options).IsRunePositionEnabled();
         }
 
-        internal static bool IsSourceReady(object options)
+        internal static bool IsRoshanNoticeEnabled(object options)
         {
             return ((global::Dota2Plugin.Options.IPluginOptions)options).IsRoshanNoticeEnabled();
         }
@@ -642,7 +640,7 @@ namespace Dota2Plugin
         /// <summary>
         /// The URI scheme picks the request class. An unknown scheme throws NotSupportedException
         /// and a malformed URI throws UriFormatException. The chain runs from here through
-        /// GetWebResponse and GetResponseStream2 to a reader read with ReadLine2 and closed with
+        /// GetWebResponse and GetResponseStream to a reader read with ReadLine and closed with
         /// CloseReader.
         /// </summary>
         internal static object CreateWebRequest(object url)
@@ -659,7 +657,7 @@ namespace Dota2Plugin
             return ((System.Net.WebRequest)request).GetResponse();
         }
 
-        internal static object GetResponseStream2(object response)
+        internal static object GetResponseStream(object response)
         {
             return ((System.Net.WebResponse)response).GetResponseStream();
         }
@@ -675,7 +673,7 @@ namespace Dota2Plugin
         /// <summary>
         /// Returns null at the end of the stream, so reading loops stop on null.
         /// </summary>
-        internal static object ReadLine2(object reader)
+        internal static object ReadLine(object reader)
         {
             return ((System.IO.TextReader)reader).ReadLine();
         }
@@ -685,7 +683,7 @@ namespace Dota2Plugin
             ((System.IO.TextReader)reader).Close();
         }
 
-        internal static object ToCharArray2(object text)
+        internal static object ToCharArray(object text)
         {
             return ((string)text).ToCharArray();
         }
@@ -760,37 +758,37 @@ namespace Dota2Plugin
 
         /// <summary>
         /// The switches the main window writes back at exit: auto-spectate, rune position, Roshan
-        /// notice and the auto mode, which IsControllerReady reads back. ResetController saves
+        /// notice and the auto mode, which IsAutoRestartEnabled reads back. SaveOptions saves
         /// every option.
         /// </summary>
-        internal static void SetControllerActive(object options, bool flag)
+        internal static void SetAutoSpectate(object options, bool flag)
         {
             ((global::Dota2Plugin.Options.IPluginOptions)options).SetAutoSpectate(flag);
         }
 
-        internal static void SetControllerMuted(object options, bool flag)
+        internal static void SetRunePosition(object options, bool flag)
         {
             ((global::Dota2Plugin.Options.IPluginOptions)options).SetRunePosition(flag);
         }
 
-        internal static void SetControllerLocked(object options, bool flag)
+        internal static void SetRoshanNotice(object options, bool flag)
         {
-            ((global::Dota2Plugin.Options.IPluginOptions)options).SetRuneNotice(flag);
+            ((global::Dota2Plugin.Options.IPluginOptions)options).SetRoshanNotice(flag);
         }
 
-        internal static void SetControllerPaused(object options, bool flag)
+        internal static void SetAutoRestart(object options, bool flag)
         {
             ((global::Dota2Plugin.Options.IPluginOptions)options).SetAutoRestart(flag);
         }
 
-        internal static bool IsControllerReady(object options)
+        internal static bool IsAutoRestartEnabled(object options)
         {
             return ((global::Dota2Plugin.Options.IPluginOptions)options).IsAutoRestartEnabled();
         }
 
-        internal static void ResetController(object options)
+        internal static void SaveOptions(object options)
         {
-            ((global::Dota2Plugin.Options.IPluginOptions)options).ClearKeyBinds();
+            ((global::Dota2Plugin.Options.IPluginOptions)options).Save();
         }
 
         /// <summary>

@@ -124,8 +124,8 @@ namespace Dota2Plugin
 			{
 				return;
 			}
-			// No check runs while IsControllerReady returns true.
-			if(IsControllerReady(this.commandProvider))
+			// No check runs while IsAutoRestartEnabled returns true.
+			if(IsAutoRestartEnabled(this.commandProvider))
 			{
 				return;
 			}

@@ -72,10 +72,10 @@ namespace Dota2Plugin
                 FileAccess.ReadWrite);
             formatter.Serialize(fsWrite, noteValues);
             fsWrite.Close();
-            SetControllerActive(commandProvider, hideCheckBox.Checked);
-            SetControllerMuted(commandProvider, autoLoginCheckBox.Checked);
-            SetControllerLocked(commandProvider, rememberCheckBox.Checked);
-            ResetController(commandProvider);
+            SetAutoSpectate(commandProvider, hideCheckBox.Checked);
+            SetRunePosition(commandProvider, autoLoginCheckBox.Checked);
+            SetRoshanNotice(commandProvider, rememberCheckBox.Checked);
+            SaveOptions(commandProvider);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -226,7 +226,7 @@ namespace Dota2Plugin
             bool.TryParse(auto, out isAutoOn);
             EnableControls();
             gameSetting.Save();
-            SetControllerPaused(commandProvider, isAutoOn);
+            SetAutoRestart(commandProvider, isAutoOn);
         }
 
         private sealed class NoteValuesBinder : SerializationBinder

@@ -78,15 +78,15 @@ namespace Dota2Plugin
                 string labelItemStr = (string)ConcatTwo(App.Interop.ResourceLoader.DecodeResourceString(32536), rowCount);
                 // Uses the first match of the name lookup, and the cast expects that control to be
                 // a Label.
-                labelName = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelNameStr, false))[0];
+                labelName = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelNameStr, false))[0];
                 SetControlText(labelName, GetUserGameId(userInfo));
-                labelHero = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelHeroStr, false))[0];
+                labelHero = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelHeroStr, false))[0];
                 SetControlText(labelHero, GetHeroName(userInfo));
-                labelLv = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelLvStr, false))[0];
+                labelLv = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelLvStr, false))[0];
                 SetControlText(labelLv, GetVhCount(userInfo));
-                labelRank = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelRankStr, false))[0];
+                labelRank = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelRankStr, false))[0];
                 SetControlText(labelRank, GetHCount(userInfo));
-                labelItem = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelItemStr, false))[0];
+                labelItem = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelItemStr, false))[0];
                 SetControlText(labelItem, GetNCount(userInfo));
             }
             foreach (UserInfo userInfo in userIds)
@@ -127,15 +127,15 @@ namespace Dota2Plugin
                 string labelLvStr = (string)ConcatTwo(App.Interop.ResourceLoader.DecodeResourceString(32636), rowCount);
                 string labelRankStr = (string)ConcatTwo(App.Interop.ResourceLoader.DecodeResourceString(32654), rowCount);
                 string labelItemStr = (string)ConcatTwo(App.Interop.ResourceLoader.DecodeResourceString(32670), rowCount);
-                labelName = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelNameStr, false))[0];
+                labelName = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelNameStr, false))[0];
                 SetControlText(labelName, GetUserGameId(userInfo));
-                labelHero = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelHeroStr, false))[0];
+                labelHero = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelHeroStr, false))[0];
                 SetControlText(labelHero, GetHeroName(userInfo));
-                labelLv = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelLvStr, false))[0];
+                labelLv = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelLvStr, false))[0];
                 SetControlText(labelLv, GetVhCount(userInfo));
-                labelRank = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelRankStr, false))[0];
+                labelRank = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelRankStr, false))[0];
                 SetControlText(labelRank, GetHCount(userInfo));
-                labelItem = (Label)((object[])FindControls(GetControlCollection2(scoresPanel), labelItemStr, false))[0];
+                labelItem = (Label)((object[])FindControls(GetControlCollection(scoresPanel), labelItemStr, false))[0];
                 SetControlText(labelItem, GetNCount(userInfo));
             }
         }

@@ -336,7 +336,7 @@ namespace Dota2Plugin
         /// </summary>
         private void OnCloseMouseUp(object sender, MouseEventArgs e)
         {
-            int choice = GetRowCount(commandProvider);
+            int choice = GetExitAction(commandProvider);
             if (choice == 2)
             {
                 ExitProgram();
@@ -410,8 +410,8 @@ namespace Dota2Plugin
             try
             {
                 object response = GetWebResponse(CreateWebRequest(ConfigurationManager.AppSettings["UpdateUrl"]));
-                StreamReader reader = new StreamReader((Stream)GetResponseStream2(response));
-                string newest = (string)ReadLine2(reader);
+                StreamReader reader = new StreamReader((Stream)GetResponseStream(response));
+                string newest = (string)ReadLine(reader);
                 CloseReader(reader);
                 if (newest == null || AreStringsEqual(TrimString(newest), GetVersionCode()))
                 {
@@ -438,7 +438,7 @@ namespace Dota2Plugin
         /// </summary>
         private string ItemPath
         {
-            get { return (string)GetSettingsValue() + @"\itembuilds"; }
+            get { return (string)ResolveDotaFolder() + @"\itembuilds"; }
         }
     }
 }

@@ -53,18 +53,18 @@ namespace Dota2Plugin
                 settingDialog = new SettingDialog();
 
                 //游戏类型
-                var game_type = GetItemCount(commandProvider);
-                // The value from GetItemCount picks the edition: DOTA2_PW checks the password
+                var game_type = GetDota2Version(commandProvider);
+                // The value from GetDota2Version picks the edition: DOTA2_PW checks the password
                 // radio, DOTA2_STEAM checks the Steam radio, and DOTA2_NONE stops setup with all
                 // controls disabled. Any other value checks no radio, and setup continues.
                 if (game_type == DOTA2_PW)
                 {
-                    GetCurrentItem(commandProvider);
+                    GetPwDota2Folder(commandProvider);
                     SetRadioChecked(passwordRadio, true);
                 }
                 else if (game_type == DOTA2_STEAM)
                 {
-                    GetSelectedItem(commandProvider);
+                    GetDota2Folder(commandProvider);
                     SetRadioChecked(steamRadio, true);
                 }
                 else if (game_type == DOTA2_NONE)
@@ -76,9 +76,9 @@ namespace Dota2Plugin
                 }
 
                 //游戏是否开启
-                if (!IsSourceSelected(commandProvider))
+                if (!HasBothEditions(commandProvider))
                 {
-                    // When IsSourceSelected is false, the edition radios keep their checked state
+                    // When HasBothEditions is false, the edition radios keep their checked state
                     // but cannot be changed.
                     SetControlEnabled(passwordRadio, false);
                     SetControlEnabled(steamRadio, false);
@@ -132,9 +132,9 @@ namespace Dota2Plugin
             SetCheckBoxChecked(saveCheckBox, AreStringsEqual(LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(24242)), ResourceLoader.DecodeResourceString(24296)));
             SetCheckBoxChecked(autoStartCheckBox, AreStringsEqual(LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(24302)), ResourceLoader.DecodeResourceString(24364)));
             SetCheckBoxChecked(topMostCheckBox, AreStringsEqual(LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(24370)), ResourceLoader.DecodeResourceString(24408)));
-            SetCheckBoxChecked(hideCheckBox, IsSourceValid(commandProvider));
-            SetCheckBoxChecked(autoLoginCheckBox, HasSourceChanges(commandProvider));
-            SetCheckBoxChecked(rememberCheckBox, IsSourceReady(commandProvider));
+            SetCheckBoxChecked(hideCheckBox, IsAutoSpectateEnabled(commandProvider));
+            SetCheckBoxChecked(autoLoginCheckBox, IsRunePositionEnabled(commandProvider));
+            SetCheckBoxChecked(rememberCheckBox, IsRoshanNoticeEnabled(commandProvider));
             LoadStorage();
             // Hotkey handling is attached last, and only when setup did not return early.
             AddKeyDownHandler(hotkeyListener, new KeyEventHandler(OnHotkeyKeyDown));
@@ -148,12 +148,12 @@ namespace Dota2Plugin
             // even when the settings value is filled.
             CheckBox checkBox = (CheckBox)sender;
             IPluginOptions options = (IPluginOptions)GetCurrentSettings();
-            string settingsValue = (string)GetSettingsValue();
-            int gameType = GetItemCount(options);
+            string settingsValue = (string)ResolveDotaFolder();
+            int gameType = GetDota2Version(options);
 
             if (settingsValue == null
                 || GetStringLength(settingsValue) == 0
-                || (gameType == DOTA2_STEAM && GetStringLength(GetCurrentEntry(options)) == 0))
+                || (gameType == DOTA2_STEAM && GetStringLength(GetSteamFolder(options)) == 0))
             {
                 ShowMessage(ResourceLoader.DecodeResourceString(24414));
                 // Cancelling the dialog, or closing it with the settings value still empty,
@@ -164,7 +164,7 @@ namespace Dota2Plugin
                     return;
                 }
 
-                if (GetSettingsValue() == null || GetStringLength(GetSettingsValue()) <= 0)
+                if (ResolveDotaFolder() == null || GetStringLength(ResolveDotaFolder()) <= 0)
                 {
                     SetCheckBoxChecked(checkBox, false);
                     return;
@@ -205,12 +205,12 @@ namespace Dota2Plugin
         {
             CheckBox checkBox = (CheckBox)sender;
             IPluginOptions options = (IPluginOptions)GetCurrentSettings();
-            string settingsValue = (string)GetSettingsValue();
-            int gameType = GetItemCount(options);
+            string settingsValue = (string)ResolveDotaFolder();
+            int gameType = GetDota2Version(options);
 
             if (settingsValue == null
                 || GetStringLength(settingsValue) == 0
-                || (gameType == DOTA2_STEAM && GetStringLength(GetCurrentEntry(options)) == 0))
+                || (gameType == DOTA2_STEAM && GetStringLength(GetSteamFolder(options)) == 0))
             {
                 ShowMessage(ResourceLoader.DecodeResourceString(24716));
                 if (ShowFormDialog(settingDialog) != DialogResult.OK)
@@ -219,7 +219,7 @@ namespace Dota2Plugin
                     return;
                 }
 
-                if (GetSettingsValue() == null || GetStringLength(GetSettingsValue()) <= 0)
+                if (ResolveDotaFolder() == null || GetStringLength(ResolveDotaFolder()) <= 0)
                 {
                     SetCheckBoxChecked(checkBox, false);
                     return;
@@ -281,7 +281,7 @@ namespace Dota2Plugin
 
         /// <summary>
         /// Reverses DisableControls, except that the edition radios are re-enabled only when
-        /// IsSourceSelected is true, matching the rule in InitializeControls.
+        /// HasBothEditions is true, matching the rule in InitializeControls.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EnableControls()
@@ -297,16 +297,16 @@ namespace Dota2Plugin
 
             // The radio choice is restored from commandProvider. A value matching neither constant
             // checks no radio.
-            if (GetItemCount(commandProvider) == DOTA2_PW)
+            if (GetDota2Version(commandProvider) == DOTA2_PW)
             {
                 SetRadioChecked(passwordRadio, true);
             }
-            else if (GetItemCount(commandProvider) == DOTA2_STEAM)
+            else if (GetDota2Version(commandProvider) == DOTA2_STEAM)
             {
                 SetRadioChecked(steamRadio, true);
             }
 
-            if (IsSourceSelected(commandProvider))
+            if (HasBothEditions(commandProvider))
             {
                 SetControlEnabled(passwordRadio, true);
                 SetControlEnabled(steamRadio, true);

@@ -181,7 +181,7 @@ namespace Dota2Plugin
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void saveFastPurchase(string value)
         {
-            Dota2Config.GetInstance().SetSteamLaunchArgs(value);
+            Dota2Config.GetInstance().SetFastPurchase(value);
             string[] list = value.Split(',');
             SettingsManager.GetInstance().ClearFastPurchase();
 
@@ -263,7 +263,7 @@ namespace Dota2Plugin
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string loadDefault()
         {
-            string f = Dota2Config.GetInstance().GetSteamLaunchArgs();
+            string f = Dota2Config.GetInstance().GetFastPurchase();
             if (f != null && f.Length > 0)
             {
                 saveFastPurchase(f);

@@ -22,16 +22,16 @@ namespace Dota2Plugin
     {
         private void LoadSettingsToForm()
         {
-            IPluginOptions options = (IPluginOptions)LoadSharedState();
+            IPluginOptions options = (IPluginOptions)LoadOptions();
 
             closeTextBox.Text = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6414));
             autoStartTextBox.Text = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6452));
             hotkeyTextBox.Text = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6518));
-            borderCheckBox.Checked = HasPendingChanges(LoadSharedState());
-            ctrlCheck.Checked = IsSettingsValid(LoadSharedState());
+            borderCheckBox.Checked = IsAutoAcceptEnabled(LoadOptions());
+            ctrlCheck.Checked = IsLwinEnabled(LoadOptions());
 
             // When ctrlCheck is ticked, bindingBox is disabled and PressedKey cleared. Otherwise
-            // the key from GetSettingsMode is shown only if keyBindings knows it, so an unknown
+            // the key from GetLwinTransferKey is shown only if keyBindings knows it, so an unknown
             // mode key leaves bindingBox and PressedKey unchanged.
             if (ctrlCheck.Checked)
             {
@@ -40,7 +40,7 @@ namespace Dota2Plugin
             }
             else
             {
-                Keys modeKey = (Keys)GetSettingsMode(LoadSharedState());
+                Keys modeKey = (Keys)GetLwinTransferKey(LoadOptions());
                 if (keyBindings.ContainsKey(modeKey))
                 {
                     bindingBox.Text = keyBindings[modeKey];
@@ -48,7 +48,7 @@ namespace Dota2Plugin
                 }
             }
 
-            enableLogCheckBox.Checked = IsSettingsDirty(LoadSharedState());
+            enableLogCheckBox.Checked = IsRuneNoticeEnabled(LoadOptions());
 
             string enabledValue = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6574));
             enabledCheck.Checked = enabledValue == ResourceLoader.DecodeResourceString(6630);
@@ -62,13 +62,13 @@ namespace Dota2Plugin
             modeRadioButton2.Checked = firstMode == ResourceLoader.DecodeResourceString(6828) && secondMode == ResourceLoader.DecodeResourceString(6834);
             fastRadioButton.Checked = firstMode == ResourceLoader.DecodeResourceString(6840) && secondMode == ResourceLoader.DecodeResourceString(6846);
 
-            autoBuyCheckBox.Checked = IsPanelFlagOn(options);
-            autoStartCheckBox.Checked = IsPanelReady(options);
-            autoLevelCheckBox.Checked = IsPanelBusy(options);
-            muteCheckBox.Checked = IsPanelOpen(options);
-            optionCheckBox.Checked = IsPanelEmpty(options);
+            autoBuyCheckBox.Checked = IsDisplayHeroStrategyEnabled(options);
+            autoStartCheckBox.Checked = IsFastPurchaseEnabled(options);
+            autoLevelCheckBox.Checked = IsVideoUpdateEnabled(options);
+            muteCheckBox.Checked = IsConsoleEnabled(options);
+            optionCheckBox.Checked = IsFolderCheckEnabled(options);
 
-            string selectedMode = (string)GetPanelData(options);
+            string selectedMode = (string)GetGameMode(options);
             // The loop never breaks, so when several items share the same text the last one wins.
             // With no match, the current selection is kept.
             foreach (TextPair item in gameModeComboBox.Items)
@@ -87,7 +87,7 @@ namespace Dota2Plugin
             }
 
             string labelKey = labelBox.Text;
-            // A known label name passes every key that maps to it to SetConsoleHotKey2, and the
+            // A known label name passes every key that maps to it to SetConsoleHotKey, and the
             // last one is applied last. An unknown name falls back to Keys.Decimal and puts a
             // fixed resource text back into labelBox.
             if (keyBindings.ContainsValue(labelKey))
@@ -96,19 +96,19 @@ namespace Dota2Plugin
                 {
                     if (keyBindings[key] == labelKey)
                     {
-                        SetConsoleHotKey2(gameSetting, key);
+                        SetConsoleHotKey(gameSetting, key);
                     }
                 }
             }
             else
             {
-                SetConsoleHotKey2(gameSetting, Keys.Decimal);
+                SetConsoleHotKey(gameSetting, Keys.Decimal);
                 labelBox.Text = ResourceLoader.DecodeResourceString(6852);
             }
 
-            commandBox.Text = (string)LoadPanelEntry(options, ResourceLoader.DecodeResourceString(6868));
-            aliasBox.Text = (string)LoadPanelEntry(options, ResourceLoader.DecodeResourceString(6880));
-            delayTextBox.Text = (string)LoadPanelEntry(options, ResourceLoader.DecodeResourceString(6892));
+            commandBox.Text = (string)GetLaunchOption(options, ResourceLoader.DecodeResourceString(6868));
+            aliasBox.Text = (string)GetLaunchOption(options, ResourceLoader.DecodeResourceString(6880));
+            delayTextBox.Text = (string)GetLaunchOption(options, ResourceLoader.DecodeResourceString(6892));
         }
 
         private void OnValueBoxClick(object sender, MouseEventArgs e)
@@ -239,8 +239,8 @@ namespace Dota2Plugin
         private void OnCheckBoxChanged(object sender, MouseEventArgs e)
         {
             CheckBox sendBox = (CheckBox)sender;
-            // Only the box's Checked value is passed to SetSettingsHighlight.
-            SetSettingsHighlight(LoadSharedState(), sendBox.Checked);
+            // Only the box's Checked value is passed to SetConfigRuneNotice.
+            SetConfigRuneNotice(LoadOptions(), sendBox.Checked);
         }
 
         protected override void Dispose(bool disposing)

@@ -162,7 +162,7 @@ namespace Dota2Plugin
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SaveSettings()
         {
-            IPluginOptions options = (IPluginOptions)LoadSharedState();
+            IPluginOptions options = (IPluginOptions)LoadOptions();
 
             // The null check comes before trimming so that a null text is never trimmed.
             // Whitespace-only text also counts as empty and is replaced by a default label.
@@ -175,12 +175,12 @@ namespace Dota2Plugin
             SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5640), GetControlText(autoStartTextBox));
             SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5706), GetControlText(hotkeyTextBox));
 
-            SetPanelEnabled(options, IsCheckBoxChecked(borderCheckBox));
-            SetPanelActive(options, IsCheckBoxChecked(ctrlCheck));
+            SetAutoAccept(options, IsCheckBoxChecked(borderCheckBox));
+            SetLwinEnabled(options, IsCheckBoxChecked(ctrlCheck));
             // Stores the key currently held in the static KeyboardHookManager.PressedKey, read at
             // save time and cut down to a byte.
-            SetPanelMode(options, (byte)KeyboardHookManager.PressedKey);
-            SetPanelHighlight(options, IsCheckBoxChecked(enableLogCheckBox));
+            SetLwinTransferKey(options, (byte)KeyboardHookManager.PressedKey);
+            SetRuneNotice(options, IsCheckBoxChecked(enableLogCheckBox));
 
             SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5762), GetControlText(speedTextBox));
 
@@ -215,21 +215,21 @@ namespace Dota2Plugin
 
             // Free-text fields are stored as they are, with no trimming or validation, unlike
             // labelBox above.
-            SetPanelValue(options, ResourceLoader.DecodeResourceString(6366), GetControlText(delayTextBox));
-            SetPanelValue(options, ResourceLoader.DecodeResourceString(6378), GetControlText(commandBox));
-            SetPanelValue(options, ResourceLoader.DecodeResourceString(6390), GetControlText(aliasBox));
-            SetPanelValue(options, ResourceLoader.DecodeResourceString(6402), GetKeypadImage6());
+            SetLaunchOption(options, ResourceLoader.DecodeResourceString(6366), GetControlText(delayTextBox));
+            SetLaunchOption(options, ResourceLoader.DecodeResourceString(6378), GetControlText(commandBox));
+            SetLaunchOption(options, ResourceLoader.DecodeResourceString(6390), GetControlText(aliasBox));
+            SetLaunchOption(options, ResourceLoader.DecodeResourceString(6402), GetKeypadImage6());
 
-            SetPanelVisibleFlag(options, IsCheckBoxChecked(autoBuyCheckBox));
-            SetPanelLocked(options, IsCheckBoxChecked(muteCheckBox));
-            SetPanelSelected(options, IsCheckBoxChecked(optionCheckBox));
-            SetPanelCollapsed(options, IsCheckBoxChecked(autoLevelCheckBox));
-            SetPanelReadOnly(options, IsCheckBoxChecked(autoStartCheckBox));
-            SetPanelText(options, GetSelectedComboItem(gameModeComboBox).ToString());
+            SetDisplayHeroStrategy(options, IsCheckBoxChecked(autoBuyCheckBox));
+            SetConsoleEnabled(options, IsCheckBoxChecked(muteCheckBox));
+            SetFolderCheckEnabled(options, IsCheckBoxChecked(optionCheckBox));
+            SetVideoUpdateEnabled(options, IsCheckBoxChecked(autoLevelCheckBox));
+            SetFastPurchaseEnabled(options, IsCheckBoxChecked(autoStartCheckBox));
+            SetGameMode(options, GetSelectedComboItem(gameModeComboBox).ToString());
 
             // Refreshing the view comes before saving gameSetting, so gameSetting is written last,
             // after every command above has been set.
-            RefreshSettingsView(LoadSharedState());
+            SaveOptions(LoadOptions());
             SaveSettings(this.gameSetting);
         }
     }

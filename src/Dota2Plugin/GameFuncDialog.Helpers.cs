@@ -83,13 +83,13 @@ namespace Dota2Plugin
             ((ListControl)listControl).SelectedIndex = index;
         }
 
-        internal static object LoadServiceObject()
+        internal static object LoadGameSetting()
         {
             // Callers receive the settings manager as object and must cast it back to use it.
             return SettingsStore.SettingsManager.GetInstance();
         }
 
-        internal static object LoadConfigObject()
+        internal static object LoadValueStore()
         {
             return LocalFileStore.ConfigFileStore.Instance();
         }
@@ -205,7 +205,7 @@ namespace Dota2Plugin
             return MessageBox.Show((string)msg);
         }
 
-        internal static object LoadSharedState()
+        internal static object LoadOptions()
         {
             return Dota2Config.GetInstance();
         }
@@ -248,28 +248,26 @@ namespace Dota2Plugin
         }
 
         /// <summary>
-        /// The IPluginOptions setters below write options that differ from the helper names: this
-        /// one sets the left-Win option, and the following ones set auto-accept, video update mode
-        /// and the Roshan notice.
+        /// Each IPluginOptions setter below writes the option it is named after.
         /// </summary>
-        internal static void SetPanelEnabled(object options, bool flag)
-        {
-            ((IPluginOptions)options).SetLwinEnabled(flag);
-        }
-
-        internal static void SetPanelActive(object options, bool flag)
+        internal static void SetAutoAccept(object options, bool flag)
         {
             ((IPluginOptions)options).SetAutoAccept(flag);
         }
 
-        internal static void SetPanelMode(object options, byte mode)
+        internal static void SetLwinEnabled(object options, bool flag)
         {
-            ((IPluginOptions)options).SetVideoUpdateMode(mode);
+            ((IPluginOptions)options).SetLwinEnabled(flag);
         }
 
-        internal static void SetPanelHighlight(object uiSettings, bool enableConsole)
+        internal static void SetLwinTransferKey(object options, byte mode)
         {
-            ((IPluginOptions)uiSettings).SetRoshanNotice(enableConsole);
+            ((IPluginOptions)options).SetLwinTransferKey(mode);
+        }
+
+        internal static void SetRuneNotice(object options, bool flag)
+        {
+            ((IPluginOptions)options).SetRuneNotice(flag);
         }
 
         internal static bool IsRadioButtonChecked(object rb)
@@ -278,12 +276,12 @@ namespace Dota2Plugin
         }
 
         /// <summary>
-        /// The value is passed first and the key second into SetLaunchOption, the reverse of
-        /// SetGameCommand's order; LoadPanelEntry reads a launch option back by name.
+        /// The name is passed first and the value second, as in SetGameCommand; GetLaunchOption
+        /// reads a launch option back by name.
         /// </summary>
-        internal static void SetPanelValue(object uiSettings, object value, object key)
+        internal static void SetLaunchOption(object options, object name, object value)
         {
-            ((IPluginOptions)uiSettings).SetLaunchOption((string)value, (string)key);
+            ((IPluginOptions)options).SetLaunchOption((string)name, (string)value);
         }
 
         internal static object GetKeypadImage6()
@@ -295,52 +293,52 @@ namespace Dota2Plugin
         /// This one and the next three forward a flag to hero strategy display, console, folder
         /// check and video update enablement, in that order.
         /// </summary>
-        internal static void SetPanelVisibleFlag(object options, bool flag)
+        internal static void SetDisplayHeroStrategy(object options, bool flag)
         {
             ((IPluginOptions)options).SetDisplayHeroStrategy(flag);
         }
 
-        internal static void SetPanelLocked(object options, bool flag)
+        internal static void SetConsoleEnabled(object options, bool flag)
         {
             ((IPluginOptions)options).SetConsoleEnabled(flag);
         }
 
-        internal static void SetPanelSelected(object options, bool flag)
+        internal static void SetFolderCheckEnabled(object options, bool flag)
         {
             ((IPluginOptions)options).SetFolderCheckEnabled(flag);
         }
 
-        internal static void SetPanelCollapsed(object options, bool flag)
+        internal static void SetVideoUpdateEnabled(object options, bool flag)
         {
             ((IPluginOptions)options).SetVideoUpdateEnabled(flag);
         }
 
         /// <summary>
-        /// Writes the fast-purchase option; IsPanelReady reads the same option back.
+        /// Writes the fast-purchase option; IsFastPurchaseEnabled reads the same option back.
         /// </summary>
-        internal static void SetPanelReadOnly(object options, bool flag)
+        internal static void SetFastPurchaseEnabled(object options, bool flag)
         {
             ((IPluginOptions)options).SetFastPurchaseEnabled(flag);
         }
 
         internal static object GetSelectedComboItem(object itemComboBox)
         {
-            // Returns null when nothing is selected, and SetPanelText accepts that null after its
+            // Returns null when nothing is selected, and SetGameMode accepts that null after its
             // string cast.
             return ((ComboBox)itemComboBox).SelectedItem;
         }
 
-        internal static void SetPanelText(object uiSettings, object itemValue)
+        internal static void SetGameMode(object options, object mode)
         {
-            ((IPluginOptions)uiSettings).SetPwDota2Folder((string)itemValue);
+            ((IPluginOptions)options).SetGameMode((string)mode);
         }
 
         /// <summary>
-        /// Clears the key binds held in Dota2Config rather than redrawing any view.
+        /// Saves every option held in Dota2Config.
         /// </summary>
-        internal static void RefreshSettingsView(object sp)
+        internal static void SaveOptions(object sp)
         {
-            ((Dota2Config)sp).ClearKeyBinds();
+            ((Dota2Config)sp).Save();
         }
 
         internal static void SaveSettings(object setting)
@@ -356,7 +354,7 @@ namespace Dota2Plugin
         /// <summary>
         /// Returns IsAutoAcceptEnabled of Dota2Config unchanged.
         /// </summary>
-        internal static bool HasPendingChanges(object sp)
+        internal static bool IsAutoAcceptEnabled(object sp)
         {
             return ((Dota2Config)sp).IsAutoAcceptEnabled();
         }
@@ -366,7 +364,7 @@ namespace Dota2Plugin
             ((CheckBox)cb).Checked = flag;
         }
 
-        internal static bool IsSettingsValid(object sp)
+        internal static bool IsLwinEnabled(object sp)
         {
             return ((Dota2Config)sp).IsLwinEnabled();
         }
@@ -376,14 +374,14 @@ namespace Dota2Plugin
             ((Control)cb).Enabled = flag;
         }
 
-        internal static byte GetSettingsMode(object sp)
+        internal static byte GetLwinTransferKey(object sp)
         {
-            // Byte counterpart of SetPanelMode, read from Dota2Config rather than from the options
-            // object.
-            return ((Dota2Config)sp).GetVideoUpdateMode();
+            // Byte counterpart of SetLwinTransferKey, read from Dota2Config rather than from the
+            // options object.
+            return ((Dota2Config)sp).GetLwinTransferKey();
         }
 
-        internal static bool IsSettingsDirty(object sp)
+        internal static bool IsRuneNoticeEnabled(object sp)
         {
             // Reports whether the rune notice is enabled in Dota2Config.
             return ((Dota2Config)sp).IsRuneNoticeEnabled();
@@ -405,34 +403,34 @@ namespace Dota2Plugin
         /// These getters mirror the setters above: hero strategy display, fast purchase, video
         /// update, console and folder check, followed by the folder path.
         /// </summary>
-        internal static bool IsPanelFlagOn(object options)
+        internal static bool IsDisplayHeroStrategyEnabled(object options)
         {
             return ((IPluginOptions)options).IsDisplayHeroStrategyEnabled();
         }
 
-        internal static bool IsPanelReady(object options)
+        internal static bool IsFastPurchaseEnabled(object options)
         {
             return ((IPluginOptions)options).IsFastPurchaseEnabled();
         }
 
-        internal static bool IsPanelBusy(object options)
+        internal static bool IsVideoUpdateEnabled(object options)
         {
             return ((IPluginOptions)options).IsVideoUpdateEnabled();
         }
 
-        internal static bool IsPanelOpen(object options)
+        internal static bool IsConsoleEnabled(object options)
         {
             return ((IPluginOptions)options).IsConsoleEnabled();
         }
 
-        internal static bool IsPanelEmpty(object options)
+        internal static bool IsFolderCheckEnabled(object options)
         {
             return ((IPluginOptions)options).IsFolderCheckEnabled();
         }
 
-        internal static object GetPanelData(object options)
+        internal static object GetGameMode(object options)
         {
-            return ((IPluginOptions)options).GetPwDota2Folder();
+            return ((IPluginOptions)options).GetGameMode();
         }
 
         internal static object GetComboEnumerator(object comboBox)
@@ -474,14 +472,14 @@ namespace Dota2Plugin
             return ((global::Dota2Plugin.interfaces.GameSetting)setting).LoadKeyFromValue((string)value);
         }
 
-        internal static void SetConsoleHotKey2(object setting, Keys k)
+        internal static void SetConsoleHotKey(object setting, Keys k)
         {
             ((global::Dota2Plugin.interfaces.GameSetting)setting).SetConsoleHotKey(k);
         }
 
-        internal static object LoadPanelEntry(object uiSettings, object hotkeyName)
+        internal static object GetLaunchOption(object options, object name)
         {
-            return ((IPluginOptions)uiSettings).GetLaunchOption((string)hotkeyName);
+            return ((IPluginOptions)options).GetLaunchOption((string)name);
         }
 
         internal static void SelectAllText(object textBox)
@@ -524,9 +522,9 @@ namespace Dota2Plugin
             ((global::Dota2Plugin.interfaces.GameSetting)setting).SetKeyBind((string)key, (string)value);
         }
 
-        internal static void SetSettingsHighlight(object sp, bool flag)
+        internal static void SetConfigRuneNotice(object sp, bool flag)
         {
-            ((Dota2Config)sp).SetRoshanNotice(flag);
+            ((Dota2Config)sp).SetRuneNotice(flag);
         }
 
         internal static void SuspendControlLayout(object uiSettingsForm)

@@ -19,8 +19,8 @@ namespace Dota2Plugin
         {
             RunStartup();
             InitializeComponent();
-            this.gameSetting = (GameSetting)LoadServiceObject();
-            this.settingsStore = (global::Dota2Plugin.Profiles.IValueStore)LoadConfigObject();
+            this.gameSetting = (GameSetting)LoadGameSetting();
+            this.settingsStore = (global::Dota2Plugin.Profiles.IValueStore)LoadValueStore();
             this.windowHandle = GetControlHandle(owner);
             this.keyBindings = new Dictionary<Keys, string>();
             for (Keys key = Keys.A; key <= Keys.Z; key++)

@@ -115,7 +115,7 @@ namespace Dota2Plugin
         {
             IPluginOptions options = Dota2Config.GetInstance();
 
-            int displayTime = options.GetDisplayTime();
+            int displayTime = options.GetExitAction();
             // Any stored value other than 1 or 2 leaves both radio buttons unchecked.
             if (displayTime == 1)
             {
@@ -127,10 +127,10 @@ namespace Dota2Plugin
             }
 
             textBoxDota2Folder.Text   = options.GetDota2Folder();
-            textBoxSteamFolder.Text   = options.GetDota2Version();
+            textBoxSteamFolder.Text   = options.GetPwDota2Folder();
             textBoxVersionFolder.Text = options.GetSteamFolder();
 
-            checkBoxStartup.Checked  = options.IsExitActionEnabled();
+            checkBoxStartup.Checked  = options.IsStartupEnabled();
             checkBoxHighView.Checked = options.IsHighViewEnabled();
         }
 
@@ -156,33 +156,33 @@ namespace Dota2Plugin
             // If neither button is checked, the stored value is left unchanged.
             if (radioButtonDOTA2_STEAM.Checked)
             {
-                options.SetRoshanNoticeTime(2);
+                options.SetExitAction(2);
             }
             else if (radioButtonDOTA2_PW.Checked)
             {
-                options.SetRoshanNoticeTime(1);
+                options.SetExitAction(1);
             }
 
             options.SetStartup(checkBoxStartup.Checked);
             options.SetHighView(checkBoxHighView.Checked);
-            options.SetDota2Version(pathVersion);
+            options.SetSteamFolder(pathVersion);
             options.SetDota2Folder(pathDota2);
-            options.SetSteamFolder(pathSteam);
+            options.SetPwDota2Folder(pathSteam);
 
             // Reads the stored values back after the setters. When both are non-empty, the second
             // call runs last, so DOTA2_PW is what remains.
             if (options.GetDota2Folder().Length > 0)
             {
-                options.SetAutoSpectateDelay(Dota2Plugin.DOTA2_STEAM);
+                options.SetDota2Version(Dota2Plugin.DOTA2_STEAM);
             }
 
-            if (options.GetDota2Version().Length > 0)
+            if (options.GetPwDota2Folder().Length > 0)
             {
-                options.SetAutoSpectateDelay(Dota2Plugin.DOTA2_PW);
+                options.SetDota2Version(Dota2Plugin.DOTA2_PW);
             }
 
             // Runs on every successful apply, even if no value changed.
-            options.ClearKeyBinds();
+            options.Save();
 
             return true;
         }

@@ -91,7 +91,7 @@ namespace Dota2Plugin.Tests
             Harness.Call(window, "OnCheckBoxMouseDown", save, Harness.Click);
             Harness.Get<CheckBox>(window, "hideCheckBox").Checked = true;
             // A remembered choice of 2 exits at once.
-            Dota2Config.GetInstance().SetRoshanNoticeTime(2);
+            Dota2Config.GetInstance().SetExitAction(2);
             Harness.Call(window, "OnCloseMouseUp", null, Harness.Click);
 
             string script = File.ReadAllText(Harness.StartupScript);
@@ -106,12 +106,12 @@ namespace Dota2Plugin.Tests
             Harness.StandIn();
             Dota2Plugin window = new Dota2Plugin();
             window.Show();
-            Dota2Config.GetInstance().SetRoshanNoticeTime(1);
+            Dota2Config.GetInstance().SetExitAction(1);
             Harness.Call(window, "OnCloseMouseUp", null, Harness.Click);
             Assert.False(window.Visible);
 
             window.Show();
-            Dota2Config.GetInstance().SetRoshanNoticeTime(0);
+            Dota2Config.GetInstance().SetExitAction(0);
             int answered = Harness.Answering(DialogResult.Abort, () => Harness.Call(window, "OnCloseMouseUp", null, Harness.Click));
             Assert.Equal(1, answered);
             Assert.False(window.Visible);

@@ -12,40 +12,37 @@ namespace Dota2Plugin.Options
 	{
 		void SetDota2Folder(string folder);
 
-		void SetSteamFolder(string folder);
+		void SetPwDota2Folder(string folder);
 
-		void SetDota2Version(string version);
+		void SetSteamFolder(string folder);
 
 		void SetStartup(bool enabled);
 
-		/// <summary>
-		/// The time set here is read back through GetRoshanNoticeTime, not GetDisplayTime.
-		/// </summary>
-		void SetRoshanNoticeTime(int time);
+		void SetExitAction(int action);
 
-		int GetDisplayTime();
+		int GetExitAction();
 
 		string GetDota2Folder();
 
 		string GetSteamFolder();
 
-		string GetDota2Version();
-
-		bool IsValidFolder(string folder);
+		string GetPwDota2Folder();
 
 		bool IsValidSteamFolder(string folder);
 
-		bool IsKeyBindingSet(string key);
+		bool IsValidDota2Folder(string folder);
+
+		bool IsValidPwDota2Folder(string folder);
+
+		bool HasBothEditions();
 
 		bool IsStartupEnabled();
 
-		bool IsExitActionEnabled();
-
-		void ClearKeyBinds();
+		void Save();
 
 		bool IsLwinEnabled();
 
-		void SetLwinEnabled(bool enabled);
+		void SetAutoAccept(bool enabled);
 
 		bool IsLwinTransferEnabled();
 
@@ -53,11 +50,11 @@ namespace Dota2Plugin.Options
 
 		bool IsAutoAcceptEnabled();
 
-		void SetAutoAccept(bool enabled);
+		void SetLwinEnabled(bool enabled);
 
-		byte GetVideoUpdateMode();
+		byte GetLwinTransferKey();
 
-		void SetVideoUpdateMode(byte mode);
+		void SetLwinTransferKey(byte key);
 
 		void SetHighView(bool enabled);
 
@@ -67,20 +64,17 @@ namespace Dota2Plugin.Options
 
 		bool IsRunePositionEnabled();
 
-		void SetRuneNotice(bool enabled);
+		void SetRoshanNotice(bool enabled);
 
 		bool IsRuneNoticeEnabled();
 
-		void SetRoshanNotice(bool enabled);
+		void SetRuneNotice(bool enabled);
 
 		bool IsRoshanNoticeEnabled();
 
-		int GetRoshanNoticeTime();
+		int GetDota2Version();
 
-		/// <summary>
-		/// Only a setter is declared for this delay; the contract has no matching getter.
-		/// </summary>
-		void SetAutoSpectateDelay(int delay);
+		void SetDota2Version(int version);
 
 		bool IsAutoSpectateEnabled();
 
@@ -95,9 +89,9 @@ namespace Dota2Plugin.Options
 
 		List<string> GetFastPurchaseItems();
 
-		string GetPwDota2Folder();
+		string GetGameMode();
 
-		void SetPwDota2Folder(string folder);
+		void SetGameMode(string mode);
 
 		bool IsDisplayHeroStrategyEnabled();
 
@@ -119,9 +113,9 @@ namespace Dota2Plugin.Options
 
 		void SetFolderCheckEnabled(bool enabled);
 
-		string GetSteamLaunchArgs();
+		string GetFastPurchase();
 
-		void SetSteamLaunchArgs(string args);
+		void SetFastPurchase(string value);
 
 		bool IsAutoRestartEnabled();
 

@@ -3,7 +3,7 @@
  * into one dictionary and a binary key/value file into another on top of built-in defaults. During
  * construction it probes the Steam and second launcher install paths, so DOTA2_VERSION and the
  * Steam folder can be filled in before any caller asks. Getters and setters only touch the
- * in-memory dictionaries. Nothing reaches disk until ClearKeyBinds rewrites all three files, apart
+ * in-memory dictionaries. Nothing reaches disk until Save rewrites all three files, apart
  * from SetStartup, which edits the current user's registry at once. ResolveDotaFolder reads the
  * shared instance directly, so GetInstance must have run first.
  */
@@ -34,7 +34,7 @@ namespace Dota2Plugin.Settings2
 		private static object settingsFilePath;
 
 		/// <summary>
-		/// Full path of a text copy of extraSettings; ClearKeyBinds writes it, but the constructor
+		/// Full path of a text copy of extraSettings; Save writes it, but the constructor
 		/// restores extraSettings only from the binary file.
 		/// </summary>
 		private static object optionsFilePath;
@@ -92,7 +92,7 @@ namespace Dota2Plugin.Settings2
 		{
 			this.settings = new Dictionary<string, string>();
 			this.extraSettings = new Dictionary<string, string>();
-			// Seeding every enum name lets IsStartupEnabled, GetRoshanNoticeTime and the folder
+			// Seeding every enum name lets HasBothEditions, GetDota2Version and the folder
 			// getters index the dictionary without a ContainsKey check, and makes every such key
 			// get saved even when it was never set.
 			string[] names = Enum.GetNames(typeof(SettingKey));
@@ -123,7 +123,7 @@ namespace Dota2Plugin.Settings2
 			}
 			else
 			{
-				// A missing file is created empty, so later runs find it and ClearKeyBinds can
+				// A missing file is created empty, so later runs find it and Save can
 				// rewrite it.
 				fileInfo.Create().Close();
 			}
@@ -152,9 +152,9 @@ namespace Dota2Plugin.Settings2
 			}
 			// Both return values are discarded; the calls matter for their side effects.
 			// GetDota2Folder runs first, so when both installs are valid and DOTA2_VERSION is
-			// empty it is set to DOTA2_STEAM, and GetDota2Version then leaves it alone.
+			// empty it is set to DOTA2_STEAM, and GetPwDota2Folder then leaves it alone.
 			this.GetDota2Folder();
-			this.GetDota2Version();
+			this.GetPwDota2Folder();
 		}
 
 		/// <summary>
@@ -206,17 +206,17 @@ namespace Dota2Plugin.Settings2
 		}
 
 		/// <summary>
-		/// Records the choice under STARTUP, which IsExitActionEnabled reads back, and then adds or
+		/// Records the choice under STARTUP, which IsStartupEnabled reads back, and then adds or
 		/// removes a named value under a Run-style key in HKEY_CURRENT_USER that points at a file
 		/// in the program folder. Registry errors are swallowed, so the stored flag can end up
 		/// different from the registry.
 		/// </summary>
-		public void SetStartup(bool e)
+		public void SetStartup(bool enabled)
 		{
 			string name;
 			string startupPath;
 			RegistryKey registryKey;
-			this.settings[SettingKey.STARTUP.ToString()] = e.ToString();
+			this.settings[SettingKey.STARTUP.ToString()] = enabled.ToString();
 			name = ResourceLoader.DecodeResourceString(20778);
 			startupPath = Application.StartupPath + ResourceLoader.DecodeResourceString(20808);
 			// The key is opened writable; if it does not exist it is created before the value is
@@ -226,7 +226,7 @@ namespace Dota2Plugin.Settings2
 			{
 				registryKey = Registry.CurrentUser.CreateSubKey(ResourceLoader.DecodeResourceString(20944));
 			}
-			if (e)
+			if (enabled)
 			{
 				try
 				{
@@ -256,14 +256,14 @@ namespace Dota2Plugin.Settings2
 		}
 
 		/// <summary>
-		/// Stores the number under EXIT_ACTION, the key that GetDisplayTime reads.
+		/// Stores the number under EXIT_ACTION, the key that GetExitAction reads.
 		/// </summary>
-		public void SetRoshanNoticeTime(int e)
+		public void SetExitAction(int action)
 		{
-			this.settings[SettingKey.EXIT_ACTION.ToString()] = e.ToString();
+			this.settings[SettingKey.EXIT_ACTION.ToString()] = action.ToString();
 		}
 
-		public int GetDisplayTime()
+		public int GetExitAction()
 		{
 			// The key is always seeded, so TryParse decides the result: an empty or non-numeric
 			// text gives 0, and "15" gives 15; the initial 2 never survives.
@@ -279,7 +279,7 @@ namespace Dota2Plugin.Settings2
 			return result;
 		}
 
-		public bool IsExitActionEnabled()
+		public bool IsStartupEnabled()
 		{
 			bool result=false;
 			if (this.settings.ContainsKey(SettingKey.STARTUP.ToString()))
@@ -296,12 +296,11 @@ namespace Dota2Plugin.Settings2
 		}
 
 		/// <summary>
-		/// Despite its name, this saves every option. The settings file is deleted and rewritten as
-		/// one key, decoded separator, value line per entry. extraSettings is written both as text
-		/// and in binary through WriteOptions. Until this runs, changes made by the setters live
-		/// only in memory.
+		/// Saves every option. The settings file is deleted and rewritten as one key, decoded
+		/// separator, value line per entry. extraSettings is written both as text and in binary
+		/// through WriteOptions. Until this runs, changes made by the setters live only in memory.
 		/// </summary>
-		public void ClearKeyBinds()
+		public void Save()
 		{
 			FileInfo fileInfo = new FileInfo((string)settingsFilePath);
 			if (fileInfo.Exists)
@@ -352,9 +351,9 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Writes AUTO_ACCEPT, the key IsAutoAcceptEnabled reads.
 		/// </summary>
-		public void SetLwinEnabled(bool e)
+		public void SetAutoAccept(bool enabled)
 		{
-			this.settings[SettingKey.AUTO_ACCEPT.ToString()] = e.ToString();
+			this.settings[SettingKey.AUTO_ACCEPT.ToString()] = enabled.ToString();
 		}
 
 		public bool IsLwinTransferEnabled()
@@ -374,9 +373,9 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Writes HIGH_VIEW, the key IsLwinTransferEnabled reads.
 		/// </summary>
-		public void SetLwinTransfer(bool e)
+		public void SetLwinTransfer(bool enabled)
 		{
-			this.settings[SettingKey.HIGH_VIEW.ToString()] = e.ToString();
+			this.settings[SettingKey.HIGH_VIEW.ToString()] = enabled.ToString();
 		}
 
 		public bool IsLwinEnabled()
@@ -396,16 +395,16 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Writes LWIN_ENABLE, the key IsLwinEnabled reads.
 		/// </summary>
-		public void SetAutoAccept(bool e)
+		public void SetLwinEnabled(bool enabled)
 		{
-			this.settings[SettingKey.LWIN_ENABLE.ToString()] = e.ToString();
+			this.settings[SettingKey.LWIN_ENABLE.ToString()] = enabled.ToString();
 		}
 
 		/// <summary>
 		/// Reads LWIN_TRANSFER; a text outside 0 to 255, such as "300", or an empty text fails
 		/// TryParse and gives 0.
 		/// </summary>
-		public byte GetVideoUpdateMode()
+		public byte GetLwinTransferKey()
 		{
 			byte result;
 			if (this.settings.ContainsKey(SettingKey.LWIN_TRANSFER.ToString()))
@@ -419,17 +418,17 @@ namespace Dota2Plugin.Settings2
 			return result;
 		}
 
-		public void SetVideoUpdateMode(byte e)
+		public void SetLwinTransferKey(byte key)
 		{
-			this.settings[SettingKey.LWIN_TRANSFER.ToString()] = e.ToString();
+			this.settings[SettingKey.LWIN_TRANSFER.ToString()] = key.ToString();
 		}
 
 		/// <summary>
 		/// Writes VIDEO_UPDATE, the key IsHighViewEnabled reads.
 		/// </summary>
-		public void SetHighView(bool e)
+		public void SetHighView(bool enabled)
 		{
-			this.settings[SettingKey.VIDEO_UPDATE.ToString()] = e.ToString();
+			this.settings[SettingKey.VIDEO_UPDATE.ToString()] = enabled.ToString();
 		}
 
 		public bool IsHighViewEnabled()
@@ -449,9 +448,9 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Writes RUNE_NOTICE, the key IsRunePositionEnabled reads.
 		/// </summary>
-		public void SetRunePosition(bool e)
+		public void SetRunePosition(bool enabled)
 		{
-			this.settings[SettingKey.RUNE_NOTICE.ToString()] = e.ToString();
+			this.settings[SettingKey.RUNE_NOTICE.ToString()] = enabled.ToString();
 		}
 
 		public bool IsRunePositionEnabled()
@@ -471,9 +470,9 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Writes ROSHAN_NOTICE, the key IsRoshanNoticeEnabled reads.
 		/// </summary>
-		public void SetRuneNotice(bool e)
+		public void SetRoshanNotice(bool enabled)
 		{
-			this.settings[SettingKey.ROSHAN_NOTICE.ToString()] = e.ToString();
+			this.settings[SettingKey.ROSHAN_NOTICE.ToString()] = enabled.ToString();
 		}
 
 		public bool IsRoshanNoticeEnabled()
@@ -490,9 +489,9 @@ namespace Dota2Plugin.Settings2
 			return result;
 		}
 
-		public void SetAutoSpectate(bool e)
+		public void SetAutoSpectate(bool enabled)
 		{
-			this.settings[SettingKey.AUTO_SPECTATE.ToString()] = e.ToString();
+			this.settings[SettingKey.AUTO_SPECTATE.ToString()] = enabled.ToString();
 		}
 
 		public bool IsAutoSpectateEnabled()
@@ -512,43 +511,43 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// True only when both the second launcher folder and the Steam game folder have been
 		/// stored; the folder getters alone never store DOTA2_FOLDER or PW_DOTA2_FOLDER, only
-		/// SetDota2Folder and SetSteamFolder do.
+		/// SetDota2Folder and SetPwDota2Folder do.
 		/// </summary>
-		public bool IsStartupEnabled()
+		public bool HasBothEditions()
 		{
 			return this.settings[SettingKey.PW_DOTA2_FOLDER.ToString()].Length > 0 && this.settings[SettingKey.DOTA2_FOLDER.ToString()].Length > 0;
 		}
 
 		/// <summary>
-		/// Returns the number held in DOTA2_VERSION, written by SetAutoSpectateDelay or by the
+		/// Returns the number held in DOTA2_VERSION, written by SetDota2Version or by the
 		/// folder getters; an empty text gives 0.
 		/// </summary>
-		public int GetRoshanNoticeTime()
+		public int GetDota2Version()
 		{
 			int result=0;
 			int.TryParse(this.settings[SettingKey.DOTA2_VERSION.ToString()], out result);
 			return result;
 		}
 
-		public void SetAutoSpectateDelay(int e)
+		public void SetDota2Version(int version)
 		{
-			this.settings[SettingKey.DOTA2_VERSION.ToString()] = e.ToString();
+			this.settings[SettingKey.DOTA2_VERSION.ToString()] = version.ToString();
 		}
 
 		/// <summary>
 		/// Picks the folder getter that matches the stored DOTA2_VERSION: DOTA2_PW uses
-		/// GetDota2Version and DOTA2_STEAM uses GetDota2Folder. Any other number, or a blank
+		/// GetPwDota2Folder and DOTA2_STEAM uses GetDota2Folder. Any other number, or a blank
 		/// result, gives "". It casts the static instance, so calling it before GetInstance throws
 		/// NullReferenceException.
 		/// </summary>
 		public static string ResolveDotaFolder()
 		{
 			Dota2Config config = (Dota2Config)instance;
-			int version = config.GetRoshanNoticeTime();
+			int version = config.GetDota2Version();
 			string folder = "";
 			if (version == global::Dota2Plugin.Dota2Plugin.DOTA2_PW)
 			{
-				folder = config.GetDota2Version();
+				folder = config.GetPwDota2Folder();
 			}
 			else if (version == global::Dota2Plugin.Dota2Plugin.DOTA2_STEAM)
 			{
@@ -561,9 +560,9 @@ namespace Dota2Plugin.Settings2
 			return folder;
 		}
 
-		public void SetLaunchOption(string e, string f)
+		public void SetLaunchOption(string name, string value)
 		{
-			this.settings[e] = f;
+			this.settings[name] = value;
 		}
 
 		/// <summary>
@@ -571,13 +570,13 @@ namespace Dota2Plugin.Settings2
 		/// value is replaced by the resource string of the same name and cached in settings, so the
 		/// next save writes it to the file.
 		/// </summary>
-		public string GetLaunchOption(string e)
+		public string GetLaunchOption(string name)
 		{
-			if (this.settings[e] == null || this.settings[e].Trim().Length == 0)
+			if (this.settings[name] == null || this.settings[name].Trim().Length == 0)
 			{
-				this.settings[e] = Resources.ResourceManager.GetString(e);
+				this.settings[name] = Resources.ResourceManager.GetString(name);
 			}
-			return this.settings[e];
+			return this.settings[name];
 		}
 
 		/// <summary>
@@ -618,15 +617,15 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Writes DISPLAY_HERO_STRATEGY, the key IsRuneNoticeEnabled reads.
 		/// </summary>
-		public void SetRoshanNotice(bool e)
+		public void SetRuneNotice(bool enabled)
 		{
-			this.settings[SettingKey.DISPLAY_HERO_STRATEGY.ToString()] = e.ToString();
+			this.settings[SettingKey.DISPLAY_HERO_STRATEGY.ToString()] = enabled.ToString();
 		}
 
 		/// <summary>
 		/// Uses the stored STEAM_FOLDER or, when it is empty, a registry value with one decoded
 		/// substring replaced. Any registry error, including a missing value, is swallowed and the
-		/// stored text is kept. The result is stored and returned only if IsValidFolder accepts it,
+		/// stored text is kept. The result is stored and returned only if IsValidSteamFolder accepts it,
 		/// otherwise "" is returned.
 		/// </summary>
 		public string GetSteamFolder()
@@ -649,8 +648,8 @@ namespace Dota2Plugin.Settings2
 			catch (Exception)
 			{
 			}
-			this.SetDota2Version(text);
-			if (this.IsValidFolder(text))
+			this.SetSteamFolder(text);
+			if (this.IsValidSteamFolder(text))
 			{
 				return text;
 			}
@@ -659,7 +658,7 @@ namespace Dota2Plugin.Settings2
 
 		/// <summary>
 		/// A stored DOTA2_FOLDER is used as is; when it is empty, a path is built from the registry
-		/// value plus a decoded suffix. The path must pass IsValidSteamFolder and GetSteamFolder
+		/// value plus a decoded suffix. The path must pass IsValidDota2Folder and GetSteamFolder
 		/// must also succeed, which caches STEAM_FOLDER as a side effect. Only then is
 		/// DOTA2_VERSION set to DOTA2_STEAM, and only if it is still empty.
 		/// </summary>
@@ -682,15 +681,15 @@ namespace Dota2Plugin.Settings2
 			}
 			catch (Exception)
 			{
-				// Unlike GetSteamFolder and GetDota2Version, a registry error here ends the lookup
+				// Unlike GetSteamFolder and GetPwDota2Folder, a registry error here ends the lookup
 				// with "".
 				return "";
 			}
-			if (!this.IsValidSteamFolder(path))
+			if (!this.IsValidDota2Folder(path))
 			{
 				return "";
 			}
-			if (!this.IsValidFolder(this.GetSteamFolder()))
+			if (!this.IsValidSteamFolder(this.GetSteamFolder()))
 			{
 				return "";
 			}
@@ -703,10 +702,10 @@ namespace Dota2Plugin.Settings2
 
 		/// <summary>
 		/// Same flow as GetDota2Folder for the second launcher: stored PW_DOTA2_FOLDER first, then
-		/// the registry. Validation uses IsKeyBindingSet, and success sets DOTA2_VERSION to
+		/// the registry. Validation uses IsValidPwDota2Folder, and success sets DOTA2_VERSION to
 		/// DOTA2_PW only when it is still empty.
 		/// </summary>
-		public string GetDota2Version()
+		public string GetPwDota2Folder()
 		{
 			string path = this.settings[SettingKey.PW_DOTA2_FOLDER.ToString()];
 			try
@@ -726,7 +725,7 @@ namespace Dota2Plugin.Settings2
 			catch (Exception)
 			{
 			}
-			if (!this.IsKeyBindingSet(path))
+			if (!this.IsValidPwDota2Folder(path))
 			{
 				return "";
 			}
@@ -739,13 +738,13 @@ namespace Dota2Plugin.Settings2
 
 		/// <summary>
 		/// Stores the path under STEAM_FOLDER, which GetSteamFolder reads, only when it passes
-		/// IsValidFolder; a path that fails the check is dropped silently.
+		/// IsValidSteamFolder; a path that fails the check is dropped silently.
 		/// </summary>
-		public void SetDota2Version(string e)
+		public void SetSteamFolder(string folder)
 		{
-			if (this.IsValidFolder(e))
+			if (this.IsValidSteamFolder(folder))
 			{
-				this.settings[SettingKey.STEAM_FOLDER.ToString()] = e;
+				this.settings[SettingKey.STEAM_FOLDER.ToString()] = folder;
 			}
 		}
 
@@ -753,23 +752,23 @@ namespace Dota2Plugin.Settings2
 		/// Keeps the same check as GetDota2Folder, so a stored folder is never rejected later on
 		/// the file test.
 		/// </summary>
-		public void SetDota2Folder(string e)
+		public void SetDota2Folder(string folder)
 		{
-			if (this.IsValidSteamFolder(e))
+			if (this.IsValidDota2Folder(folder))
 			{
-				this.settings[SettingKey.DOTA2_FOLDER.ToString()] = e;
+				this.settings[SettingKey.DOTA2_FOLDER.ToString()] = folder;
 			}
 		}
 
 		/// <summary>
-		/// Stores under PW_DOTA2_FOLDER, which GetDota2Version reads, only after the same two-file
+		/// Stores under PW_DOTA2_FOLDER, which GetPwDota2Folder reads, only after the same two-file
 		/// check.
 		/// </summary>
-		public void SetSteamFolder(string e)
+		public void SetPwDota2Folder(string folder)
 		{
-			if (this.IsKeyBindingSet(e))
+			if (this.IsValidPwDota2Folder(folder))
 			{
-				this.settings[SettingKey.PW_DOTA2_FOLDER.ToString()] = e;
+				this.settings[SettingKey.PW_DOTA2_FOLDER.ToString()] = folder;
 			}
 		}
 
@@ -777,9 +776,9 @@ namespace Dota2Plugin.Settings2
 		/// Checks only for one decoded file name under the given path; a null path just tests that
 		/// name on its own.
 		/// </summary>
-		public bool IsValidFolder(string e)
+		public bool IsValidSteamFolder(string folder)
 		{
-			FileInfo fileInfo = new FileInfo(e + ResourceLoader.DecodeResourceString(21512));
+			FileInfo fileInfo = new FileInfo(folder + ResourceLoader.DecodeResourceString(21512));
 			if (fileInfo.Exists)
 			{
 				return true;
@@ -787,9 +786,9 @@ namespace Dota2Plugin.Settings2
 			return false;
 		}
 
-		public bool IsValidSteamFolder(string e)
+		public bool IsValidDota2Folder(string folder)
 		{
-			FileInfo fileInfo = new FileInfo(e + ResourceLoader.DecodeResourceString(21536));
+			FileInfo fileInfo = new FileInfo(folder + ResourceLoader.DecodeResourceString(21536));
 			if (fileInfo.Exists)
 			{
 				return true;
@@ -802,19 +801,19 @@ namespace Dota2Plugin.Settings2
 		/// an index above 0. Not found (-1) or at the start (0) both fail. For a marker at index
 		/// 12, the first 12 characters form the parent path, which must hold another decoded file.
 		/// </summary>
-		public bool IsKeyBindingSet(string e)
+		public bool IsValidPwDota2Folder(string folder)
 		{
-			FileInfo fileInfo = new FileInfo(e + ResourceLoader.DecodeResourceString(21558));
+			FileInfo fileInfo = new FileInfo(folder + ResourceLoader.DecodeResourceString(21558));
 			if (!fileInfo.Exists)
 			{
 				return false;
 			}
-			int num = e.ToLower().IndexOf(ResourceLoader.DecodeResourceString(21580));
+			int num = folder.ToLower().IndexOf(ResourceLoader.DecodeResourceString(21580));
 			if (num <= 0)
 			{
 				return false;
 			}
-			string path = e.Substring(0, num);
+			string path = folder.Substring(0, num);
 			FileInfo fileInfo2 = new FileInfo(path + ResourceLoader.DecodeResourceString(21602));
 			if (fileInfo2.Exists)
 			{
@@ -826,7 +825,7 @@ namespace Dota2Plugin.Settings2
 		/// <summary>
 		/// Falls back to a decoded default when the key is missing.
 		/// </summary>
-		public string GetPwDota2Folder()
+		public string GetGameMode()
 		{
 			if (this.extraSettings.ContainsKey(ResourceLoader.DecodeResourceString(21642)))
 			{
@@ -835,9 +834,9 @@ namespace Dota2Plugin.Settings2
 			return ResourceLoader.DecodeResourceString(21702);
 		}
 
-		public void SetPwDota2Folder(string e)
+		public void SetGameMode(string mode)
 		{
-			this.extraSettings[ResourceLoader.DecodeResourceString(21718)] = e;
+			this.extraSettings[ResourceLoader.DecodeResourceString(21718)] = mode;
 		}
 
 		/// <summary>
@@ -854,9 +853,9 @@ namespace Dota2Plugin.Settings2
 			return false;
 		}
 
-		public void SetDisplayHeroStrategy(bool e)
+		public void SetDisplayHeroStrategy(bool enabled)
 		{
-			if (e)
+			if (enabled)
 			{
 				this.extraSettings[ResourceLoader.DecodeResourceString(21834)] = ResourceLoader.DecodeResourceString(21874);
 				return;
@@ -873,9 +872,9 @@ namespace Dota2Plugin.Settings2
 			return false;
 		}
 
-		public void SetFastPurchaseEnabled(bool e)
+		public void SetFastPurchaseEnabled(bool enabled)
 		{
-			if (e)
+			if (enabled)
 			{
 				this.extraSettings[ResourceLoader.DecodeResourceString(21988)] = ResourceLoader.DecodeResourceString(22016);
 				return;
@@ -892,9 +891,9 @@ namespace Dota2Plugin.Settings2
 			return false;
 		}
 
-		public void SetVideoUpdateEnabled(bool e)
+		public void SetVideoUpdateEnabled(bool enabled)
 		{
-			if (e)
+			if (enabled)
 			{
 				this.extraSettings[ResourceLoader.DecodeResourceString(22122)] = ResourceLoader.DecodeResourceString(22152);
 				return;
@@ -911,9 +910,9 @@ namespace Dota2Plugin.Settings2
 			return false;
 		}
 
-		public void SetConsoleEnabled(bool e)
+		public void SetConsoleEnabled(bool enabled)
 		{
-			if (e)
+			if (enabled)
 			{
 				this.extraSettings[ResourceLoader.DecodeResourceString(22256)] = ResourceLoader.DecodeResourceString(22284);
 				return;
@@ -930,9 +929,9 @@ namespace Dota2Plugin.Settings2
 			return false;
 		}
 
-		public void SetFolderCheckEnabled(bool e)
+		public void SetFolderCheckEnabled(bool enabled)
 		{
-			if (e)
+			if (enabled)
 			{
 				this.extraSettings[ResourceLoader.DecodeResourceString(22390)] = ResourceLoader.DecodeResourceString(22420);
 				return;
@@ -944,7 +943,7 @@ namespace Dota2Plugin.Settings2
 		/// FAST_PURCHASE is seeded by the constructor, so an unset value comes back as an empty
 		/// string rather than the decoded default.
 		/// </summary>
-		public string GetSteamLaunchArgs()
+		public string GetFastPurchase()
 		{
 			string result=ResourceLoader.DecodeResourceString(22462);
 			if (this.settings.ContainsKey(SettingKey.FAST_PURCHASE.ToString()))
@@ -958,9 +957,9 @@ namespace Dota2Plugin.Settings2
 		/// Calling ToString on a null argument throws NullReferenceException, so callers must pass
 		/// a string.
 		/// </summary>
-		public void SetSteamLaunchArgs(string e)
+		public void SetFastPurchase(string value)
 		{
-			this.settings[SettingKey.FAST_PURCHASE.ToString()] = e.ToString();
+			this.settings[SettingKey.FAST_PURCHASE.ToString()] = value.ToString();
 		}
 
 		/// <summary>
@@ -980,9 +979,9 @@ namespace Dota2Plugin.Settings2
 			return result;
 		}
 
-		public void SetAutoRestart(bool e)
+		public void SetAutoRestart(bool enabled)
 		{
-			this.settings[SettingKey.RUNE_POSITION.ToString()] = e.ToString();
+			this.settings[SettingKey.RUNE_POSITION.ToString()] = enabled.ToString();
 		}
 	}
 }
