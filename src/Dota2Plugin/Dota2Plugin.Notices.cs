@@ -125,7 +125,7 @@ namespace Dota2Plugin
 				return;
 			}
 			// No check runs while IsAutoRestartEnabled returns true.
-			if(IsAutoRestartEnabled(this.commandProvider))
+			if(IsAutoRestartEnabled(this.pluginOptions))
 			{
 				return;
 			}

@@ -72,10 +72,10 @@ namespace Dota2Plugin
                 FileAccess.ReadWrite);
             formatter.Serialize(fsWrite, noteValues);
             fsWrite.Close();
-            SetAutoSpectate(commandProvider, hideCheckBox.Checked);
-            SetRunePosition(commandProvider, autoLoginCheckBox.Checked);
-            SetRoshanNotice(commandProvider, rememberCheckBox.Checked);
-            SaveOptions(commandProvider);
+            SetAutoSpectate(pluginOptions, autoSpectateCheckBox.Checked);
+            SetRunePosition(pluginOptions, runePositionCheckBox.Checked);
+            SetRoshanNotice(pluginOptions, roshanNoticeCheckBox.Checked);
+            SaveOptions(pluginOptions);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -226,7 +226,7 @@ namespace Dota2Plugin
             bool.TryParse(auto, out isAutoOn);
             EnableControls();
             gameSetting.Save();
-            SetAutoRestart(commandProvider, isAutoOn);
+            SetAutoRestart(pluginOptions, isAutoOn);
         }
 
         private sealed class NoteValuesBinder : SerializationBinder

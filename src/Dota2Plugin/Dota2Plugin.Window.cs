@@ -55,10 +55,10 @@ namespace Dota2Plugin
         private CheckBox saveCheckBox;
         private CheckBox autoStartCheckBox;
         private CheckBox topMostCheckBox;
-        private CheckBox hideCheckBox;
-        private CheckBox autoLoginCheckBox;
-        private CheckBox rememberCheckBox;
-        private RadioButton passwordRadio;
+        private CheckBox autoSpectateCheckBox;
+        private CheckBox runePositionCheckBox;
+        private CheckBox roshanNoticeCheckBox;
+        private RadioButton pwRadio;
         private RadioButton steamRadio;
         private LinkLabel registerLink;
         private LinkLabel forumLink;
@@ -67,7 +67,7 @@ namespace Dota2Plugin
         private LinkLabel downloadLink;
 
         private List<PictureBox> pictureBoxes = new List<PictureBox>();
-        private IPluginOptions commandProvider;
+        private IPluginOptions pluginOptions;
         private GameSetting gameSetting;
         private CloseDialog closeDialog;
         private SettingDialog settingDialog;
@@ -128,10 +128,10 @@ namespace Dota2Plugin
             saveCheckBox = new CheckBox();
             autoStartCheckBox = new CheckBox();
             topMostCheckBox = new CheckBox();
-            hideCheckBox = new CheckBox();
-            autoLoginCheckBox = new CheckBox();
-            rememberCheckBox = new CheckBox();
-            passwordRadio = new RadioButton();
+            autoSpectateCheckBox = new CheckBox();
+            runePositionCheckBox = new CheckBox();
+            roshanNoticeCheckBox = new CheckBox();
+            pwRadio = new RadioButton();
             steamRadio = new RadioButton();
             registerLink = new LinkLabel();
             forumLink = new LinkLabel();
@@ -197,12 +197,12 @@ namespace Dota2Plugin
                 AddControlMouseDownHandler(box, new MouseEventHandler(OnCheckBoxMouseDown));
                 box.MouseUp += OnCheckBoxMouseUp;
             }
-            LayoutOption(hideCheckBox, "hideCheckBox", "自动观战", 450, 490);
-            LayoutOption(autoLoginCheckBox, "autoLoginCheckBox", "符文位置", 450, 512);
-            LayoutOption(rememberCheckBox, "rememberCheckBox", "肉山提示", 450, 534);
-            LayoutOption(passwordRadio, "passwordRadio", "完美版", 570, 490);
+            LayoutOption(autoSpectateCheckBox, "autoSpectateCheckBox", "自动观战", 450, 490);
+            LayoutOption(runePositionCheckBox, "runePositionCheckBox", "符文位置", 450, 512);
+            LayoutOption(roshanNoticeCheckBox, "roshanNoticeCheckBox", "肉山提示", 450, 534);
+            LayoutOption(pwRadio, "pwRadio", "完美版", 570, 490);
             LayoutOption(steamRadio, "steamRadio", "Steam版", 570, 512);
-            SetRadioButtonTabStop(passwordRadio, true);
+            SetRadioButtonTabStop(pwRadio, true);
 
             SetControlName(actionButton, "actionButton");
             SetBackgroundImage(actionButton, GetStartGameDefaultImage());
@@ -336,7 +336,7 @@ namespace Dota2Plugin
         /// </summary>
         private void OnCloseMouseUp(object sender, MouseEventArgs e)
         {
-            int choice = GetExitAction(commandProvider);
+            int choice = GetExitAction(pluginOptions);
             if (choice == 2)
             {
                 ExitProgram();

@@ -1,6 +1,6 @@
 /*
  * Sets up and drives the main form. InitializeControls starts a background update thread, reads
- * the current options into commandProvider, checks the matching edition radio and loads
+ * the current options into pluginOptions, checks the matching edition radio and loads
  * gameSetting, then copies saved values into the option checkboxes. The checkbox mouse handlers
  * write game commands into gameSetting. Before writing, they need a non-empty settings value (and,
  * for the Steam edition, a current entry), and they open settingDialog to collect it when it is
@@ -20,7 +20,7 @@ namespace Dota2Plugin
     public partial class Dota2Plugin : Form
     {
         /// <summary>
-        /// Runs the startup sequence. The order matters because commandProvider and gameSetting,
+        /// Runs the startup sequence. The order matters because pluginOptions and gameSetting,
         /// set here, are read later by the checkbox handlers and by EnableControls. An early return
         /// after DisableControls leaves the option checkboxes unset and the hotkey handler
         /// unattached.
@@ -48,23 +48,23 @@ namespace Dota2Plugin
                 // Everything to the end of this try depends on the settings being readable. Any
                 // exception jumps to the recovery path, which asks the user to fill in
                 // settingDialog.
-                commandProvider = (IPluginOptions)GetCurrentSettings();
+                pluginOptions = (IPluginOptions)GetCurrentSettings();
                 closeDialog = new CloseDialog();
                 settingDialog = new SettingDialog();
 
                 //游戏类型
-                var game_type = GetDota2Version(commandProvider);
-                // The value from GetDota2Version picks the edition: DOTA2_PW checks the password
+                var game_type = GetDota2Version(pluginOptions);
+                // The value from GetDota2Version picks the edition: DOTA2_PW checks the PW
                 // radio, DOTA2_STEAM checks the Steam radio, and DOTA2_NONE stops setup with all
                 // controls disabled. Any other value checks no radio, and setup continues.
                 if (game_type == DOTA2_PW)
                 {
-                    GetPwDota2Folder(commandProvider);
-                    SetRadioChecked(passwordRadio, true);
+                    GetPwDota2Folder(pluginOptions);
+                    SetRadioChecked(pwRadio, true);
                 }
                 else if (game_type == DOTA2_STEAM)
                 {
-                    GetDota2Folder(commandProvider);
+                    GetDota2Folder(pluginOptions);
                     SetRadioChecked(steamRadio, true);
                 }
                 else if (game_type == DOTA2_NONE)
@@ -76,11 +76,11 @@ namespace Dota2Plugin
                 }
 
                 //游戏是否开启
-                if (!HasBothEditions(commandProvider))
+                if (!HasBothEditions(pluginOptions))
                 {
                     // When HasBothEditions is false, the edition radios keep their checked state
                     // but cannot be changed.
-                    SetControlEnabled(passwordRadio, false);
+                    SetControlEnabled(pwRadio, false);
                     SetControlEnabled(steamRadio, false);
                 }
 
@@ -97,7 +97,7 @@ namespace Dota2Plugin
                 // are built here from a second reading.
                 if (settingDialog == null)
                 {
-                    commandProvider = (IPluginOptions)GetCurrentSettings();
+                    pluginOptions = (IPluginOptions)GetCurrentSettings();
                     closeDialog = new CloseDialog();
                     settingDialog = new SettingDialog();
                 }
@@ -128,13 +128,13 @@ namespace Dota2Plugin
 
             // Each of the first three boxes is checked only when the command stored in gameSetting
             // under its key equals an expected string. The last three reflect flags read straight
-            // from commandProvider.
+            // from pluginOptions.
             SetCheckBoxChecked(saveCheckBox, AreStringsEqual(LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(24242)), ResourceLoader.DecodeResourceString(24296)));
             SetCheckBoxChecked(autoStartCheckBox, AreStringsEqual(LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(24302)), ResourceLoader.DecodeResourceString(24364)));
             SetCheckBoxChecked(topMostCheckBox, AreStringsEqual(LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(24370)), ResourceLoader.DecodeResourceString(24408)));
-            SetCheckBoxChecked(hideCheckBox, IsAutoSpectateEnabled(commandProvider));
-            SetCheckBoxChecked(autoLoginCheckBox, IsRunePositionEnabled(commandProvider));
-            SetCheckBoxChecked(rememberCheckBox, IsRoshanNoticeEnabled(commandProvider));
+            SetCheckBoxChecked(autoSpectateCheckBox, IsAutoSpectateEnabled(pluginOptions));
+            SetCheckBoxChecked(runePositionCheckBox, IsRunePositionEnabled(pluginOptions));
+            SetCheckBoxChecked(roshanNoticeCheckBox, IsRoshanNoticeEnabled(pluginOptions));
             LoadStorage();
             // Hotkey handling is attached last, and only when setup did not return early.
             AddKeyDownHandler(hotkeyListener, new KeyEventHandler(OnHotkeyKeyDown));
@@ -291,24 +291,24 @@ namespace Dota2Plugin
             SetControlEnabled(topMostCheckBox, true);
             SetControlEnabled(autoStartCheckBox, true);
             SetControlEnabled(saveCheckBox, true);
-            SetControlEnabled(hideCheckBox, true);
-            SetControlEnabled(autoLoginCheckBox, true);
-            SetControlEnabled(rememberCheckBox, true);
+            SetControlEnabled(autoSpectateCheckBox, true);
+            SetControlEnabled(runePositionCheckBox, true);
+            SetControlEnabled(roshanNoticeCheckBox, true);
 
-            // The radio choice is restored from commandProvider. A value matching neither constant
+            // The radio choice is restored from pluginOptions. A value matching neither constant
             // checks no radio.
-            if (GetDota2Version(commandProvider) == DOTA2_PW)
+            if (GetDota2Version(pluginOptions) == DOTA2_PW)
             {
-                SetRadioChecked(passwordRadio, true);
+                SetRadioChecked(pwRadio, true);
             }
-            else if (GetDota2Version(commandProvider) == DOTA2_STEAM)
+            else if (GetDota2Version(pluginOptions) == DOTA2_STEAM)
             {
                 SetRadioChecked(steamRadio, true);
             }
 
-            if (HasBothEditions(commandProvider))
+            if (HasBothEditions(pluginOptions))
             {
-                SetControlEnabled(passwordRadio, true);
+                SetControlEnabled(pwRadio, true);
                 SetControlEnabled(steamRadio, true);
             }
 
@@ -338,10 +338,10 @@ namespace Dota2Plugin
             SetControlEnabled(topMostCheckBox, false);
             SetControlEnabled(autoStartCheckBox, false);
             SetControlEnabled(saveCheckBox, false);
-            SetControlEnabled(hideCheckBox, false);
-            SetControlEnabled(autoLoginCheckBox, false);
-            SetControlEnabled(rememberCheckBox, false);
-            SetControlEnabled(passwordRadio, false);
+            SetControlEnabled(autoSpectateCheckBox, false);
+            SetControlEnabled(runePositionCheckBox, false);
+            SetControlEnabled(roshanNoticeCheckBox, false);
+            SetControlEnabled(pwRadio, false);
             SetControlEnabled(steamRadio, false);
         }
     }

@@ -27,28 +27,28 @@ namespace Dota2Plugin
             closeTextBox.Text = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6414));
             autoStartTextBox.Text = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6452));
             hotkeyTextBox.Text = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6518));
-            borderCheckBox.Checked = IsAutoAcceptEnabled(LoadOptions());
-            ctrlCheck.Checked = IsLwinEnabled(LoadOptions());
+            autoAcceptCheckBox.Checked = IsAutoAcceptEnabled(LoadOptions());
+            lwinCheckBox.Checked = IsLwinEnabled(LoadOptions());
 
-            // When ctrlCheck is ticked, bindingBox is disabled and PressedKey cleared. Otherwise
-            // the key from GetLwinTransferKey is shown only if keyBindings knows it, so an unknown
-            // mode key leaves bindingBox and PressedKey unchanged.
-            if (ctrlCheck.Checked)
+            // When lwinCheckBox is ticked, lwinTransferKeyBox is disabled and PressedKey cleared.
+            // Otherwise the key from GetLwinTransferKey is shown only if keyBindings knows it, so an
+            // unknown key leaves lwinTransferKeyBox and PressedKey unchanged.
+            if (lwinCheckBox.Checked)
             {
-                bindingBox.Enabled = false;
+                lwinTransferKeyBox.Enabled = false;
                 KeyboardHookManager.PressedKey = Keys.None;
             }
             else
             {
-                Keys modeKey = (Keys)GetLwinTransferKey(LoadOptions());
-                if (keyBindings.ContainsKey(modeKey))
+                Keys transferKey = (Keys)GetLwinTransferKey(LoadOptions());
+                if (keyBindings.ContainsKey(transferKey))
                 {
-                    bindingBox.Text = keyBindings[modeKey];
-                    KeyboardHookManager.PressedKey = modeKey;
+                    lwinTransferKeyBox.Text = keyBindings[transferKey];
+                    KeyboardHookManager.PressedKey = transferKey;
                 }
             }
 
-            enableLogCheckBox.Checked = IsRuneNoticeEnabled(LoadOptions());
+            heroStrategyCheckBox.Checked = IsHeroStrategyEnabled(LoadOptions());
 
             string enabledValue = (string)LoadGameCommand(gameSetting, ResourceLoader.DecodeResourceString(6574));
             enabledCheck.Checked = enabledValue == ResourceLoader.DecodeResourceString(6630);
@@ -62,11 +62,11 @@ namespace Dota2Plugin
             modeRadioButton2.Checked = firstMode == ResourceLoader.DecodeResourceString(6828) && secondMode == ResourceLoader.DecodeResourceString(6834);
             fastRadioButton.Checked = firstMode == ResourceLoader.DecodeResourceString(6840) && secondMode == ResourceLoader.DecodeResourceString(6846);
 
-            autoBuyCheckBox.Checked = IsDisplayHeroStrategyEnabled(options);
-            autoStartCheckBox.Checked = IsFastPurchaseEnabled(options);
-            autoLevelCheckBox.Checked = IsVideoUpdateEnabled(options);
-            muteCheckBox.Checked = IsConsoleEnabled(options);
-            optionCheckBox.Checked = IsFolderCheckEnabled(options);
+            displayHeroStrategyCheckBox.Checked = IsDisplayHeroStrategyEnabled(options);
+            fastPurchaseCheckBox.Checked = IsFastPurchaseEnabled(options);
+            videoUpdateCheckBox.Checked = IsVideoUpdateEnabled(options);
+            consoleCheckBox.Checked = IsConsoleEnabled(options);
+            folderCheckBox.Checked = IsFolderCheckEnabled(options);
 
             string selectedMode = (string)GetGameMode(options);
             // The loop never breaks, so when several items share the same text the last one wins.
@@ -199,7 +199,7 @@ namespace Dota2Plugin
             }
 
             string code = keyBindings[keyCode];
-            bindingBox.Text = code;
+            lwinTransferKeyBox.Text = code;
             KeyboardHookManager.PressedKey = e.KeyCode;
             this.hotkeyPanel.Focus();
         }
@@ -220,18 +220,18 @@ namespace Dota2Plugin
         private void OnBindingClear(object sender, MouseEventArgs e)
         {
             CheckBox sendBox = (CheckBox)sender;
-            // Ticking clears and disables bindingBox with PressedKey set to Keys.None, the same
-            // state LoadSettingsToForm sets when ctrlCheck is on. Unticking re-enables the box
-            // with Keys.LWin as the pressed key until another key is entered.
+            // Ticking clears and disables lwinTransferKeyBox with PressedKey set to Keys.None, the
+            // same state LoadSettingsToForm sets when lwinCheckBox is on. Unticking re-enables the
+            // box with Keys.LWin as the pressed key until another key is entered.
             if (sendBox.Checked)
             {
-                bindingBox.Text = "";
-                bindingBox.Enabled = false;
+                lwinTransferKeyBox.Text = "";
+                lwinTransferKeyBox.Enabled = false;
                 KeyboardHookManager.PressedKey = Keys.None;
             }
             else
             {
-                bindingBox.Enabled = true;
+                lwinTransferKeyBox.Enabled = true;
                 KeyboardHookManager.PressedKey = Keys.LWin;
             }
         }
@@ -239,8 +239,8 @@ namespace Dota2Plugin
         private void OnCheckBoxChanged(object sender, MouseEventArgs e)
         {
             CheckBox sendBox = (CheckBox)sender;
-            // Only the box's Checked value is passed to SetConfigRuneNotice.
-            SetConfigRuneNotice(LoadOptions(), sendBox.Checked);
+            // Only the box's Checked value is passed to SetConfigHeroStrategy.
+            SetConfigHeroStrategy(LoadOptions(), sendBox.Checked);
         }
 
         protected override void Dispose(bool disposing)

@@ -175,12 +175,12 @@ namespace Dota2Plugin
             SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5640), GetControlText(autoStartTextBox));
             SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5706), GetControlText(hotkeyTextBox));
 
-            SetAutoAccept(options, IsCheckBoxChecked(borderCheckBox));
-            SetLwinEnabled(options, IsCheckBoxChecked(ctrlCheck));
+            SetAutoAccept(options, IsCheckBoxChecked(autoAcceptCheckBox));
+            SetLwinEnabled(options, IsCheckBoxChecked(lwinCheckBox));
             // Stores the key currently held in the static KeyboardHookManager.PressedKey, read at
             // save time and cut down to a byte.
             SetLwinTransferKey(options, (byte)KeyboardHookManager.PressedKey);
-            SetRuneNotice(options, IsCheckBoxChecked(enableLogCheckBox));
+            SetHeroStrategy(options, IsCheckBoxChecked(heroStrategyCheckBox));
 
             SetGameCommand(this.gameSetting, ResourceLoader.DecodeResourceString(5762), GetControlText(speedTextBox));
 
@@ -220,11 +220,11 @@ namespace Dota2Plugin
             SetLaunchOption(options, ResourceLoader.DecodeResourceString(6390), GetControlText(aliasBox));
             SetLaunchOption(options, ResourceLoader.DecodeResourceString(6402), GetKeypadImage6());
 
-            SetDisplayHeroStrategy(options, IsCheckBoxChecked(autoBuyCheckBox));
-            SetConsoleEnabled(options, IsCheckBoxChecked(muteCheckBox));
-            SetFolderCheckEnabled(options, IsCheckBoxChecked(optionCheckBox));
-            SetVideoUpdateEnabled(options, IsCheckBoxChecked(autoLevelCheckBox));
-            SetFastPurchaseEnabled(options, IsCheckBoxChecked(autoStartCheckBox));
+            SetDisplayHeroStrategy(options, IsCheckBoxChecked(displayHeroStrategyCheckBox));
+            SetConsoleEnabled(options, IsCheckBoxChecked(consoleCheckBox));
+            SetFolderCheckEnabled(options, IsCheckBoxChecked(folderCheckBox));
+            SetVideoUpdateEnabled(options, IsCheckBoxChecked(videoUpdateCheckBox));
+            SetFastPurchaseEnabled(options, IsCheckBoxChecked(fastPurchaseCheckBox));
             SetGameMode(options, GetSelectedComboItem(gameModeComboBox).ToString());
 
             // Refreshing the view comes before saving gameSetting, so gameSetting is written last,

@@ -265,9 +265,9 @@ namespace Dota2Plugin
             ((IPluginOptions)options).SetLwinTransferKey(mode);
         }
 
-        internal static void SetRuneNotice(object options, bool flag)
+        internal static void SetHeroStrategy(object options, bool flag)
         {
-            ((IPluginOptions)options).SetRuneNotice(flag);
+            ((IPluginOptions)options).SetHeroStrategy(flag);
         }
 
         internal static bool IsRadioButtonChecked(object rb)
@@ -381,10 +381,10 @@ namespace Dota2Plugin
             return ((Dota2Config)sp).GetLwinTransferKey();
         }
 
-        internal static bool IsRuneNoticeEnabled(object sp)
+        internal static bool IsHeroStrategyEnabled(object sp)
         {
             // Reports whether the rune notice is enabled in Dota2Config.
-            return ((Dota2Config)sp).IsRuneNoticeEnabled();
+            return ((Dota2Config)sp).IsHeroStrategyEnabled();
         }
 
         internal static bool AreStringsEqual(object key, object str)
@@ -522,9 +522,9 @@ namespace Dota2Plugin
             ((global::Dota2Plugin.interfaces.GameSetting)setting).SetKeyBind((string)key, (string)value);
         }
 
-        internal static void SetConfigRuneNotice(object sp, bool flag)
+        internal static void SetConfigHeroStrategy(object sp, bool flag)
         {
-            ((Dota2Config)sp).SetRuneNotice(flag);
+            ((Dota2Config)sp).SetHeroStrategy(flag);
         }
 
         internal static void SuspendControlLayout(object uiSettingsForm)

@@ -61,8 +61,8 @@ namespace Dota2Plugin
             this.altKeyTextBox = new TextBox();
             this.ctrlKeyTextBox = new TextBox();
             this.shiftKeyTextBox = new TextBox();
-            this.bindingBox = new TextBox();
-            this.ctrlCheck = new CheckBox();
+            this.lwinTransferKeyBox = new TextBox();
+            this.lwinCheckBox = new CheckBox();
             this.labelBox = new TextBox();
             this.closeTextBox = new TextBox();
             this.autoStartTextBox = new TextBox();
@@ -73,13 +73,13 @@ namespace Dota2Plugin
             this.modeRadioButton3 = new RadioButton();
             this.fastRadioButton = new RadioButton();
             this.gameModeComboBox = new ComboBox();
-            this.borderCheckBox = new CheckBox();
-            this.enableLogCheckBox = new CheckBox();
-            this.autoBuyCheckBox = new CheckBox();
-            this.autoStartCheckBox = new CheckBox();
-            this.autoLevelCheckBox = new CheckBox();
-            this.muteCheckBox = new CheckBox();
-            this.optionCheckBox = new CheckBox();
+            this.autoAcceptCheckBox = new CheckBox();
+            this.heroStrategyCheckBox = new CheckBox();
+            this.displayHeroStrategyCheckBox = new CheckBox();
+            this.fastPurchaseCheckBox = new CheckBox();
+            this.videoUpdateCheckBox = new CheckBox();
+            this.consoleCheckBox = new CheckBox();
+            this.folderCheckBox = new CheckBox();
             this.commandBox = new TextBox();
             this.aliasBox = new TextBox();
             this.delayTextBox = new TextBox();
@@ -119,11 +119,11 @@ namespace Dota2Plugin
                 AddTextBoxMouseClick(box, new MouseEventHandler(OnValueBoxClick));
                 box.KeyDown += new KeyEventHandler(OnBindingKeyDown);
             }
-            LayoutField(this.hotkeyPanel, this.bindingBox, "bindingBox", new Point(10, 140));
-            this.bindingBox.ReadOnly = true;
-            AddControlKeyUp(this.bindingBox, new KeyEventHandler(OnFieldKeyUp));
-            LayoutCheck(this.hotkeyPanel, this.ctrlCheck, "ctrlCheck", "禁用左Win键", new Point(170, 140));
-            AddControlMouseClick(this.ctrlCheck, new MouseEventHandler(OnBindingClear));
+            LayoutField(this.hotkeyPanel, this.lwinTransferKeyBox, "lwinTransferKeyBox", new Point(10, 140));
+            this.lwinTransferKeyBox.ReadOnly = true;
+            AddControlKeyUp(this.lwinTransferKeyBox, new KeyEventHandler(OnFieldKeyUp));
+            LayoutCheck(this.hotkeyPanel, this.lwinCheckBox, "lwinCheckBox", "禁用左Win键", new Point(170, 140));
+            AddControlMouseClick(this.lwinCheckBox, new MouseEventHandler(OnBindingClear));
             LayoutField(this.hotkeyPanel, this.labelBox, "labelBox", new Point(10, 170));
 
             LayoutField(this.gamePanel, this.closeTextBox, "closeTextBox", new Point(10, 10));
@@ -146,14 +146,14 @@ namespace Dota2Plugin
             SetSelectedIndex(this.gameModeComboBox, 0);
             this.gamePanel.Controls.Add(this.gameModeComboBox);
 
-            LayoutCheck(this.optionsPanel, this.borderCheckBox, "borderCheckBox", "启用左Win键", new Point(10, 10));
-            LayoutCheck(this.optionsPanel, this.enableLogCheckBox, "enableLogCheckBox", "英雄攻略", new Point(170, 10));
-            AddControlMouseClick(this.enableLogCheckBox, new MouseEventHandler(OnCheckBoxChanged));
-            LayoutCheck(this.optionsPanel, this.autoBuyCheckBox, "autoBuyCheckBox", "显示英雄攻略", new Point(10, 40));
-            LayoutCheck(this.optionsPanel, this.autoStartCheckBox, "autoStartCheckBox", "快速购买", new Point(170, 40));
-            LayoutCheck(this.optionsPanel, this.autoLevelCheckBox, "autoLevelCheckBox", "视频更新", new Point(10, 70));
-            LayoutCheck(this.optionsPanel, this.muteCheckBox, "muteCheckBox", "控制台", new Point(170, 70));
-            LayoutCheck(this.optionsPanel, this.optionCheckBox, "optionCheckBox", "检查目录", new Point(10, 100));
+            LayoutCheck(this.optionsPanel, this.autoAcceptCheckBox, "autoAcceptCheckBox", "自动接受", new Point(10, 10));
+            LayoutCheck(this.optionsPanel, this.heroStrategyCheckBox, "heroStrategyCheckBox", "英雄攻略", new Point(170, 10));
+            AddControlMouseClick(this.heroStrategyCheckBox, new MouseEventHandler(OnCheckBoxChanged));
+            LayoutCheck(this.optionsPanel, this.displayHeroStrategyCheckBox, "displayHeroStrategyCheckBox", "显示英雄攻略", new Point(10, 40));
+            LayoutCheck(this.optionsPanel, this.fastPurchaseCheckBox, "fastPurchaseCheckBox", "快速购买", new Point(170, 40));
+            LayoutCheck(this.optionsPanel, this.videoUpdateCheckBox, "videoUpdateCheckBox", "视频更新", new Point(10, 70));
+            LayoutCheck(this.optionsPanel, this.consoleCheckBox, "consoleCheckBox", "控制台", new Point(170, 70));
+            LayoutCheck(this.optionsPanel, this.folderCheckBox, "folderCheckBox", "检查目录", new Point(10, 100));
             LayoutField(this.optionsPanel, this.commandBox, "commandBox", new Point(10, 130));
             LayoutField(this.optionsPanel, this.aliasBox, "aliasBox", new Point(10, 160));
             LayoutField(this.optionsPanel, this.delayTextBox, "delayTextBox", new Point(10, 190));

@@ -61,11 +61,11 @@ namespace Dota2Plugin {
 		private Panel buttonPanel;
 		private ComboBox gameModeComboBox;
 		private Label presetLabel;
-		private CheckBox autoBuyCheckBox;
-		private CheckBox autoStartCheckBox;
-		private CheckBox autoLevelCheckBox;
-		private CheckBox muteCheckBox;
-		private CheckBox optionCheckBox;
+		private CheckBox displayHeroStrategyCheckBox;
+		private CheckBox fastPurchaseCheckBox;
+		private CheckBox videoUpdateCheckBox;
+		private CheckBox consoleCheckBox;
+		private CheckBox folderCheckBox;
 		private Label gameTimeLabel;
 		private Label goldLabel;
 		private Label xpLabel;
@@ -144,7 +144,7 @@ namespace Dota2Plugin {
 		private TextBox outputTextBox;
 		private TextBox logTextBox;
 		private Label logLabel;
-		private CheckBox enableLogCheckBox;
+		private CheckBox heroStrategyCheckBox;
 		private Label hostLabel;
 		private RadioButton fastRadioButton;
 		private RadioButton modeRadioButton2;
@@ -158,7 +158,7 @@ namespace Dota2Plugin {
 		private Label hotkeyLabel;
 		private TextBox hotkeyTextBox;
 		private Label exitLabel;
-		private CheckBox borderCheckBox;
+		private CheckBox autoAcceptCheckBox;
 		private Label closeLabel;
 		private TextBox closeTextBox;
 		private Label aboutLabel;
@@ -167,9 +167,9 @@ namespace Dota2Plugin {
 		private Label copyrightLabel;
 		private Label websiteLabel;
 		private PictureBox logoPictureBox;
-		private CheckBox ctrlCheck;
+		private CheckBox lwinCheckBox;
 		private Label debugLabel;
-		private TextBox bindingBox;
+		private TextBox lwinTransferKeyBox;
 		private Label resultLabel;
 		private PictureBox iconPictureBox;
 		private PictureBox bannerPictureBox;

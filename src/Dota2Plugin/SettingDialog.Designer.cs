@@ -33,20 +33,20 @@ namespace Dota2Plugin
             this.pictureBoxLine5 = new System.Windows.Forms.PictureBox();
             this.checkBoxHighView = new System.Windows.Forms.CheckBox();
             this.labelMode = new System.Windows.Forms.Label();
-            this.radioButtonDOTA2_STEAM = new System.Windows.Forms.RadioButton();
-            this.radioButtonDOTA2_PW = new System.Windows.Forms.RadioButton();
+            this.radioButtonExit = new System.Windows.Forms.RadioButton();
+            this.radioButtonMinimize = new System.Windows.Forms.RadioButton();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonPwDota2Folder = new System.Windows.Forms.Button();
+            this.textBoxPwDota2Folder = new System.Windows.Forms.TextBox();
+            this.labelPwDota2FolderHint = new System.Windows.Forms.Label();
+            this.pictureBoxLine4 = new System.Windows.Forms.PictureBox();
+            this.labelPwDota2Folder = new System.Windows.Forms.Label();
             this.buttonSteamFolder = new System.Windows.Forms.Button();
             this.textBoxSteamFolder = new System.Windows.Forms.TextBox();
             this.labelSteamFolderHint = new System.Windows.Forms.Label();
-            this.pictureBoxLine4 = new System.Windows.Forms.PictureBox();
-            this.labelSteamFolder = new System.Windows.Forms.Label();
-            this.buttonVersionFolder = new System.Windows.Forms.Button();
-            this.textBoxVersionFolder = new System.Windows.Forms.TextBox();
-            this.labelVersionFolderHint = new System.Windows.Forms.Label();
             this.pictureBoxLine2 = new System.Windows.Forms.PictureBox();
-            this.labelVersionFolder = new System.Windows.Forms.Label();
+            this.labelSteamFolder = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLine1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLine3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLine5)).BeginInit();
@@ -185,27 +185,27 @@ namespace Dota2Plugin
             this.labelMode.TabIndex = 11;
             this.labelMode.Text = ResourceLoader.DecodeResourceString(40598);
             // 
-            // radioButtonDOTA2_STEAM
+            // radioButtonExit
             // 
-            this.radioButtonDOTA2_STEAM.AutoSize = true;
-            this.radioButtonDOTA2_STEAM.Location = new System.Drawing.Point(60, 102);
-            this.radioButtonDOTA2_STEAM.Name = ResourceLoader.DecodeResourceString(40614);
-            this.radioButtonDOTA2_STEAM.Size = new System.Drawing.Size(169, 17);
-            this.radioButtonDOTA2_STEAM.TabIndex = 12;
-            this.radioButtonDOTA2_STEAM.TabStop = true;
-            this.radioButtonDOTA2_STEAM.Text = ResourceLoader.DecodeResourceString(40644);
-            this.radioButtonDOTA2_STEAM.UseVisualStyleBackColor = true;
+            this.radioButtonExit.AutoSize = true;
+            this.radioButtonExit.Location = new System.Drawing.Point(60, 102);
+            this.radioButtonExit.Name = ResourceLoader.DecodeResourceString(40614);
+            this.radioButtonExit.Size = new System.Drawing.Size(169, 17);
+            this.radioButtonExit.TabIndex = 12;
+            this.radioButtonExit.TabStop = true;
+            this.radioButtonExit.Text = ResourceLoader.DecodeResourceString(40644);
+            this.radioButtonExit.UseVisualStyleBackColor = true;
             // 
-            // radioButtonDOTA2_PW
+            // radioButtonMinimize
             // 
-            this.radioButtonDOTA2_PW.AutoSize = true;
-            this.radioButtonDOTA2_PW.Location = new System.Drawing.Point(273, 102);
-            this.radioButtonDOTA2_PW.Name = ResourceLoader.DecodeResourceString(40672);
-            this.radioButtonDOTA2_PW.Size = new System.Drawing.Size(73, 17);
-            this.radioButtonDOTA2_PW.TabIndex = 13;
-            this.radioButtonDOTA2_PW.TabStop = true;
-            this.radioButtonDOTA2_PW.Text = ResourceLoader.DecodeResourceString(40702);
-            this.radioButtonDOTA2_PW.UseVisualStyleBackColor = true;
+            this.radioButtonMinimize.AutoSize = true;
+            this.radioButtonMinimize.Location = new System.Drawing.Point(273, 102);
+            this.radioButtonMinimize.Name = ResourceLoader.DecodeResourceString(40672);
+            this.radioButtonMinimize.Size = new System.Drawing.Size(73, 17);
+            this.radioButtonMinimize.TabIndex = 13;
+            this.radioButtonMinimize.TabStop = true;
+            this.radioButtonMinimize.Text = ResourceLoader.DecodeResourceString(40702);
+            this.radioButtonMinimize.UseVisualStyleBackColor = true;
             // 
             // buttonCancel
             // 
@@ -247,43 +247,43 @@ namespace Dota2Plugin
             this.buttonOK.MouseHover += new System.EventHandler(this.ButtonOKMouseEnter);
             this.buttonOK.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ButtonOKPressed);
             // 
-            // buttonSteamFolder
+            // buttonPwDota2Folder
             // 
-            this.buttonSteamFolder.BackColor = System.Drawing.Color.Transparent;
-            this.buttonSteamFolder.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(ResourceLoader.DecodeResourceString(40886))));
-            this.buttonSteamFolder.FlatAppearance.BorderSize = 0;
-            this.buttonSteamFolder.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.buttonSteamFolder.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.buttonSteamFolder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonSteamFolder.ForeColor = System.Drawing.Color.Black;
-            this.buttonSteamFolder.Location = new System.Drawing.Point(378, 325);
-            this.buttonSteamFolder.Name = ResourceLoader.DecodeResourceString(40950);
-            this.buttonSteamFolder.Size = new System.Drawing.Size(77, 22);
-            this.buttonSteamFolder.TabIndex = 20;
-            this.buttonSteamFolder.Text = ResourceLoader.DecodeResourceString(40982);
-            this.buttonSteamFolder.UseVisualStyleBackColor = false;
-            this.buttonSteamFolder.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ButtonOKMouseDown);
-            this.buttonSteamFolder.MouseLeave += new System.EventHandler(this.ButtonOKMouseUp);
-            this.buttonSteamFolder.MouseHover += new System.EventHandler(this.ButtonOKMouseEnter);
-            this.buttonSteamFolder.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ButtonOpenSteamDialogPressed);
+            this.buttonPwDota2Folder.BackColor = System.Drawing.Color.Transparent;
+            this.buttonPwDota2Folder.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(ResourceLoader.DecodeResourceString(40886))));
+            this.buttonPwDota2Folder.FlatAppearance.BorderSize = 0;
+            this.buttonPwDota2Folder.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.buttonPwDota2Folder.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.buttonPwDota2Folder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonPwDota2Folder.ForeColor = System.Drawing.Color.Black;
+            this.buttonPwDota2Folder.Location = new System.Drawing.Point(378, 325);
+            this.buttonPwDota2Folder.Name = ResourceLoader.DecodeResourceString(40950);
+            this.buttonPwDota2Folder.Size = new System.Drawing.Size(77, 22);
+            this.buttonPwDota2Folder.TabIndex = 20;
+            this.buttonPwDota2Folder.Text = ResourceLoader.DecodeResourceString(40982);
+            this.buttonPwDota2Folder.UseVisualStyleBackColor = false;
+            this.buttonPwDota2Folder.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ButtonOKMouseDown);
+            this.buttonPwDota2Folder.MouseLeave += new System.EventHandler(this.ButtonOKMouseUp);
+            this.buttonPwDota2Folder.MouseHover += new System.EventHandler(this.ButtonOKMouseEnter);
+            this.buttonPwDota2Folder.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ButtonOpenPwDota2DialogPressed);
             // 
-            // textBoxSteamFolder
+            // textBoxPwDota2Folder
             // 
-            this.textBoxSteamFolder.Enabled = false;
-            this.textBoxSteamFolder.Location = new System.Drawing.Point(62, 326);
-            this.textBoxSteamFolder.Name = ResourceLoader.DecodeResourceString(40990);
-            this.textBoxSteamFolder.Size = new System.Drawing.Size(313, 20);
-            this.textBoxSteamFolder.TabIndex = 19;
+            this.textBoxPwDota2Folder.Enabled = false;
+            this.textBoxPwDota2Folder.Location = new System.Drawing.Point(62, 326);
+            this.textBoxPwDota2Folder.Name = ResourceLoader.DecodeResourceString(40990);
+            this.textBoxPwDota2Folder.Size = new System.Drawing.Size(313, 20);
+            this.textBoxPwDota2Folder.TabIndex = 19;
             // 
-            // labelSteamFolderHint
+            // labelPwDota2FolderHint
             // 
-            this.labelSteamFolderHint.AutoSize = true;
-            this.labelSteamFolderHint.BackColor = System.Drawing.Color.Transparent;
-            this.labelSteamFolderHint.Location = new System.Drawing.Point(62, 300);
-            this.labelSteamFolderHint.Name = ResourceLoader.DecodeResourceString(41024);
-            this.labelSteamFolderHint.Size = new System.Drawing.Size(203, 13);
-            this.labelSteamFolderHint.TabIndex = 18;
-            this.labelSteamFolderHint.Text = ResourceLoader.DecodeResourceString(41040);
+            this.labelPwDota2FolderHint.AutoSize = true;
+            this.labelPwDota2FolderHint.BackColor = System.Drawing.Color.Transparent;
+            this.labelPwDota2FolderHint.Location = new System.Drawing.Point(62, 300);
+            this.labelPwDota2FolderHint.Name = ResourceLoader.DecodeResourceString(41024);
+            this.labelPwDota2FolderHint.Size = new System.Drawing.Size(203, 13);
+            this.labelPwDota2FolderHint.TabIndex = 18;
+            this.labelPwDota2FolderHint.Text = ResourceLoader.DecodeResourceString(41040);
             // 
             // pictureBoxLine4
             // 
@@ -295,52 +295,52 @@ namespace Dota2Plugin
             this.pictureBoxLine4.TabIndex = 17;
             this.pictureBoxLine4.TabStop = false;
             // 
-            // labelSteamFolder
+            // labelPwDota2Folder
             // 
-            this.labelSteamFolder.AutoSize = true;
-            this.labelSteamFolder.Location = new System.Drawing.Point(36, 275);
-            this.labelSteamFolder.Name = ResourceLoader.DecodeResourceString(41120);
-            this.labelSteamFolder.Size = new System.Drawing.Size(90, 13);
-            this.labelSteamFolder.TabIndex = 16;
-            this.labelSteamFolder.Text = ResourceLoader.DecodeResourceString(41136);
+            this.labelPwDota2Folder.AutoSize = true;
+            this.labelPwDota2Folder.Location = new System.Drawing.Point(36, 275);
+            this.labelPwDota2Folder.Name = ResourceLoader.DecodeResourceString(41120);
+            this.labelPwDota2Folder.Size = new System.Drawing.Size(90, 13);
+            this.labelPwDota2Folder.TabIndex = 16;
+            this.labelPwDota2Folder.Text = ResourceLoader.DecodeResourceString(41136);
             // 
-            // buttonVersionFolder
+            // buttonSteamFolder
             // 
-            this.buttonVersionFolder.BackColor = System.Drawing.Color.Transparent;
-            this.buttonVersionFolder.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(ResourceLoader.DecodeResourceString(41162))));
-            this.buttonVersionFolder.FlatAppearance.BorderSize = 0;
-            this.buttonVersionFolder.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.buttonVersionFolder.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.buttonVersionFolder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonVersionFolder.ForeColor = System.Drawing.Color.Black;
-            this.buttonVersionFolder.Location = new System.Drawing.Point(377, 172);
-            this.buttonVersionFolder.Name = ResourceLoader.DecodeResourceString(41224);
-            this.buttonVersionFolder.Size = new System.Drawing.Size(77, 22);
-            this.buttonVersionFolder.TabIndex = 25;
-            this.buttonVersionFolder.Text = ResourceLoader.DecodeResourceString(41254);
-            this.buttonVersionFolder.UseVisualStyleBackColor = false;
-            this.buttonVersionFolder.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ButtonOKMouseDown);
-            this.buttonVersionFolder.MouseLeave += new System.EventHandler(this.ButtonOKMouseUp);
-            this.buttonVersionFolder.MouseHover += new System.EventHandler(this.ButtonOKMouseEnter);
-            this.buttonVersionFolder.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ButtonOpenVersionDialogPressed);
+            this.buttonSteamFolder.BackColor = System.Drawing.Color.Transparent;
+            this.buttonSteamFolder.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(ResourceLoader.DecodeResourceString(41162))));
+            this.buttonSteamFolder.FlatAppearance.BorderSize = 0;
+            this.buttonSteamFolder.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.buttonSteamFolder.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.buttonSteamFolder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonSteamFolder.ForeColor = System.Drawing.Color.Black;
+            this.buttonSteamFolder.Location = new System.Drawing.Point(377, 172);
+            this.buttonSteamFolder.Name = ResourceLoader.DecodeResourceString(41224);
+            this.buttonSteamFolder.Size = new System.Drawing.Size(77, 22);
+            this.buttonSteamFolder.TabIndex = 25;
+            this.buttonSteamFolder.Text = ResourceLoader.DecodeResourceString(41254);
+            this.buttonSteamFolder.UseVisualStyleBackColor = false;
+            this.buttonSteamFolder.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ButtonOKMouseDown);
+            this.buttonSteamFolder.MouseLeave += new System.EventHandler(this.ButtonOKMouseUp);
+            this.buttonSteamFolder.MouseHover += new System.EventHandler(this.ButtonOKMouseEnter);
+            this.buttonSteamFolder.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ButtonOpenSteamDialogPressed);
             // 
-            // textBoxVersionFolder
+            // textBoxSteamFolder
             // 
-            this.textBoxVersionFolder.Enabled = false;
-            this.textBoxVersionFolder.Location = new System.Drawing.Point(61, 173);
-            this.textBoxVersionFolder.Name = ResourceLoader.DecodeResourceString(41262);
-            this.textBoxVersionFolder.Size = new System.Drawing.Size(313, 20);
-            this.textBoxVersionFolder.TabIndex = 24;
+            this.textBoxSteamFolder.Enabled = false;
+            this.textBoxSteamFolder.Location = new System.Drawing.Point(61, 173);
+            this.textBoxSteamFolder.Name = ResourceLoader.DecodeResourceString(41262);
+            this.textBoxSteamFolder.Size = new System.Drawing.Size(313, 20);
+            this.textBoxSteamFolder.TabIndex = 24;
             // 
-            // labelVersionFolderHint
+            // labelSteamFolderHint
             // 
-            this.labelVersionFolderHint.AutoSize = true;
-            this.labelVersionFolderHint.BackColor = System.Drawing.Color.Transparent;
-            this.labelVersionFolderHint.Location = new System.Drawing.Point(61, 153);
-            this.labelVersionFolderHint.Name = ResourceLoader.DecodeResourceString(41292);
-            this.labelVersionFolderHint.Size = new System.Drawing.Size(213, 13);
-            this.labelVersionFolderHint.TabIndex = 23;
-            this.labelVersionFolderHint.Text = ResourceLoader.DecodeResourceString(41308);
+            this.labelSteamFolderHint.AutoSize = true;
+            this.labelSteamFolderHint.BackColor = System.Drawing.Color.Transparent;
+            this.labelSteamFolderHint.Location = new System.Drawing.Point(61, 153);
+            this.labelSteamFolderHint.Name = ResourceLoader.DecodeResourceString(41292);
+            this.labelSteamFolderHint.Size = new System.Drawing.Size(213, 13);
+            this.labelSteamFolderHint.TabIndex = 23;
+            this.labelSteamFolderHint.Text = ResourceLoader.DecodeResourceString(41308);
             // 
             // pictureBoxLine2
             // 
@@ -352,34 +352,34 @@ namespace Dota2Plugin
             this.pictureBoxLine2.TabIndex = 22;
             this.pictureBoxLine2.TabStop = false;
             // 
-            // labelVersionFolder
+            // labelSteamFolder
             // 
-            this.labelVersionFolder.AutoSize = true;
-            this.labelVersionFolder.Location = new System.Drawing.Point(36, 128);
-            this.labelVersionFolder.Name = ResourceLoader.DecodeResourceString(41390);
-            this.labelVersionFolder.Size = new System.Drawing.Size(61, 13);
-            this.labelVersionFolder.TabIndex = 21;
-            this.labelVersionFolder.Text = ResourceLoader.DecodeResourceString(41406);
+            this.labelSteamFolder.AutoSize = true;
+            this.labelSteamFolder.Location = new System.Drawing.Point(36, 128);
+            this.labelSteamFolder.Name = ResourceLoader.DecodeResourceString(41390);
+            this.labelSteamFolder.Size = new System.Drawing.Size(61, 13);
+            this.labelSteamFolder.TabIndex = 21;
+            this.labelSteamFolder.Text = ResourceLoader.DecodeResourceString(41406);
             // 
             // SettingDialog
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(49, 53, 62);
             this.ClientSize = new System.Drawing.Size(584, 464);
-            this.Controls.Add(this.buttonVersionFolder);
-            this.Controls.Add(this.textBoxVersionFolder);
-            this.Controls.Add(this.labelVersionFolderHint);
-            this.Controls.Add(this.pictureBoxLine2);
-            this.Controls.Add(this.labelVersionFolder);
             this.Controls.Add(this.buttonSteamFolder);
             this.Controls.Add(this.textBoxSteamFolder);
             this.Controls.Add(this.labelSteamFolderHint);
-            this.Controls.Add(this.pictureBoxLine4);
+            this.Controls.Add(this.pictureBoxLine2);
             this.Controls.Add(this.labelSteamFolder);
+            this.Controls.Add(this.buttonPwDota2Folder);
+            this.Controls.Add(this.textBoxPwDota2Folder);
+            this.Controls.Add(this.labelPwDota2FolderHint);
+            this.Controls.Add(this.pictureBoxLine4);
+            this.Controls.Add(this.labelPwDota2Folder);
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCancel);
-            this.Controls.Add(this.radioButtonDOTA2_PW);
-            this.Controls.Add(this.radioButtonDOTA2_STEAM);
+            this.Controls.Add(this.radioButtonMinimize);
+            this.Controls.Add(this.radioButtonExit);
             this.Controls.Add(this.labelMode);
             this.Controls.Add(this.checkBoxHighView);
             this.Controls.Add(this.pictureBoxLine5);
@@ -422,19 +422,19 @@ namespace Dota2Plugin
         private System.Windows.Forms.PictureBox pictureBoxLine5;
         private System.Windows.Forms.CheckBox checkBoxHighView;
         private System.Windows.Forms.Label labelMode;
-        private System.Windows.Forms.RadioButton radioButtonDOTA2_STEAM;
-        private System.Windows.Forms.RadioButton radioButtonDOTA2_PW;
+        private System.Windows.Forms.RadioButton radioButtonExit;
+        private System.Windows.Forms.RadioButton radioButtonMinimize;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonOK;
+        private System.Windows.Forms.Button buttonPwDota2Folder;
+        private System.Windows.Forms.TextBox textBoxPwDota2Folder;
+        private System.Windows.Forms.Label labelPwDota2FolderHint;
+        private System.Windows.Forms.PictureBox pictureBoxLine4;
+        private System.Windows.Forms.Label labelPwDota2Folder;
         private System.Windows.Forms.Button buttonSteamFolder;
         private System.Windows.Forms.TextBox textBoxSteamFolder;
         private System.Windows.Forms.Label labelSteamFolderHint;
-        private System.Windows.Forms.PictureBox pictureBoxLine4;
-        private System.Windows.Forms.Label labelSteamFolder;
-        private System.Windows.Forms.Button buttonVersionFolder;
-        private System.Windows.Forms.TextBox textBoxVersionFolder;
-        private System.Windows.Forms.Label labelVersionFolderHint;
         private System.Windows.Forms.PictureBox pictureBoxLine2;
-        private System.Windows.Forms.Label labelVersionFolder;
+        private System.Windows.Forms.Label labelSteamFolder;
     }
 }

@@ -72,6 +72,20 @@ namespace Dota2Plugin
             textBoxDota2Folder.Text = SelectedPath;
         }
 
+        private void ButtonOpenPwDota2DialogPressed(object sender, MouseEventArgs e)
+        {
+            string SelectedPath;
+
+            if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+
+            SelectedPath = folderBrowserDialog.SelectedPath;
+
+            textBoxPwDota2Folder.Text = SelectedPath;
+        }
+
         private void ButtonOpenSteamDialogPressed(object sender, MouseEventArgs e)
         {
             string SelectedPath;
@@ -84,20 +98,6 @@ namespace Dota2Plugin
             SelectedPath = folderBrowserDialog.SelectedPath;
 
             textBoxSteamFolder.Text = SelectedPath;
-        }
-
-        private void ButtonOpenVersionDialogPressed(object sender, MouseEventArgs e)
-        {
-            string SelectedPath;
-
-            if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
-            {
-                return;
-            }
-
-            SelectedPath = folderBrowserDialog.SelectedPath;
-
-            textBoxVersionFolder.Text = SelectedPath;
         }
 
         private void ButtonCancelPressed(object sender, MouseEventArgs e)
@@ -115,20 +115,20 @@ namespace Dota2Plugin
         {
             IPluginOptions options = Dota2Config.GetInstance();
 
-            int displayTime = options.GetExitAction();
+            int exitAction = options.GetExitAction();
             // Any stored value other than 1 or 2 leaves both radio buttons unchecked.
-            if (displayTime == 1)
+            if (exitAction == 1)
             {
-                radioButtonDOTA2_PW.Checked = true;
+                radioButtonMinimize.Checked = true;
             }
-            else if (displayTime == 2)
+            else if (exitAction == 2)
             {
-                radioButtonDOTA2_STEAM.Checked = true;
+                radioButtonExit.Checked = true;
             }
 
             textBoxDota2Folder.Text   = options.GetDota2Folder();
-            textBoxSteamFolder.Text   = options.GetPwDota2Folder();
-            textBoxVersionFolder.Text = options.GetSteamFolder();
+            textBoxPwDota2Folder.Text = options.GetPwDota2Folder();
+            textBoxSteamFolder.Text   = options.GetSteamFolder();
 
             checkBoxStartup.Checked  = options.IsStartupEnabled();
             checkBoxHighView.Checked = options.IsHighViewEnabled();
@@ -136,16 +136,16 @@ namespace Dota2Plugin
 
         private bool ApplySetting()
         {
-            String pathVersion = textBoxVersionFolder.Text;
-            String pathDota2   = textBoxDota2Folder.Text;
             String pathSteam   = textBoxSteamFolder.Text;
+            String pathDota2   = textBoxDota2Folder.Text;
+            String pathPwDota2 = textBoxPwDota2Folder.Text;
 
             IPluginOptions options = Dota2Config.GetInstance();
 
-            // Passes if the Steam folder is set, or if both the version and Dota2 folders are set.
-            // For example, with Steam empty, version set and Dota2 empty, the message is shown and
-            // false is returned.
-            if (string.IsNullOrEmpty(pathSteam) && (string.IsNullOrEmpty(pathVersion) || string.IsNullOrEmpty(pathDota2)))
+            // Passes if the PW folder is set, or if both the Steam and Dota2 folders are set. For
+            // example, with PW empty, Steam set and Dota2 empty, the message is shown and false is
+            // returned.
+            if (string.IsNullOrEmpty(pathPwDota2) && (string.IsNullOrEmpty(pathSteam) || string.IsNullOrEmpty(pathDota2)))
             {
                 MessageBox.Show(ResourceLoader.DecodeResourceString(39984));
                 return false;
@@ -154,20 +154,20 @@ namespace Dota2Plugin
             DialogResult = DialogResult.OK;
 
             // If neither button is checked, the stored value is left unchanged.
-            if (radioButtonDOTA2_STEAM.Checked)
+            if (radioButtonExit.Checked)
             {
                 options.SetExitAction(2);
             }
-            else if (radioButtonDOTA2_PW.Checked)
+            else if (radioButtonMinimize.Checked)
             {
                 options.SetExitAction(1);
             }
 
             options.SetStartup(checkBoxStartup.Checked);
             options.SetHighView(checkBoxHighView.Checked);
-            options.SetSteamFolder(pathVersion);
+            options.SetSteamFolder(pathSteam);
             options.SetDota2Folder(pathDota2);
-            options.SetPwDota2Folder(pathSteam);
+            options.SetPwDota2Folder(pathPwDota2);
 
             // Reads the stored values back after the setters. When both are non-empty, the second
             // call runs last, so DOTA2_PW is what remains.

@@ -37,7 +37,7 @@ namespace Dota2Plugin.Tests
             Harness.Call(dialog, "OnBindingKeyDown", Harness.Get<TextBox>(dialog, "shiftKeyTextBox"), new KeyEventArgs(Keys.E));
             Assert.Equal("e", Harness.Get<TextBox>(dialog, "shiftKeyTextBox").Text);
             Assert.Equal("w", Harness.Get<TextBox>(dialog, "ctrlKeyTextBox").Text);
-            Harness.Call(dialog, "OnFieldKeyUp", Harness.Get<TextBox>(dialog, "bindingBox"), new KeyEventArgs(Keys.F));
+            Harness.Call(dialog, "OnFieldKeyUp", Harness.Get<TextBox>(dialog, "lwinTransferKeyBox"), new KeyEventArgs(Keys.F));
             Assert.Equal(Keys.F, KeyboardHookManager.PressedKey);
             Harness.Get<ComboBox>(dialog, "gameModeComboBox").SelectedIndex = 2;
 

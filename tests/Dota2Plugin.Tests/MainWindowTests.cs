@@ -89,7 +89,7 @@ namespace Dota2Plugin.Tests
             save.Checked = true;
             Harness.Call(window, "OnCheckBoxMouseUp", save, Harness.Click);
             Harness.Call(window, "OnCheckBoxMouseDown", save, Harness.Click);
-            Harness.Get<CheckBox>(window, "hideCheckBox").Checked = true;
+            Harness.Get<CheckBox>(window, "autoSpectateCheckBox").Checked = true;
             // A remembered choice of 2 exits at once.
             Dota2Config.GetInstance().SetExitAction(2);
             Harness.Call(window, "OnCloseMouseUp", null, Harness.Click);

@@ -66,9 +66,9 @@ namespace Dota2Plugin.Options
 
 		void SetRoshanNotice(bool enabled);
 
-		bool IsRuneNoticeEnabled();
+		bool IsHeroStrategyEnabled();
 
-		void SetRuneNotice(bool enabled);
+		void SetHeroStrategy(bool enabled);
 
 		bool IsRoshanNoticeEnabled();
 

@@ -600,7 +600,7 @@ namespace Dota2Plugin.Settings2
 			return list;
 		}
 
-		public bool IsRuneNoticeEnabled()
+		public bool IsHeroStrategyEnabled()
 		{
 			bool result=false;
 			if (this.settings.ContainsKey(SettingKey.DISPLAY_HERO_STRATEGY.ToString()))
@@ -615,9 +615,9 @@ namespace Dota2Plugin.Settings2
 		}
 
 		/// <summary>
-		/// Writes DISPLAY_HERO_STRATEGY, the key IsRuneNoticeEnabled reads.
+		/// Writes DISPLAY_HERO_STRATEGY, the key IsHeroStrategyEnabled reads.
 		/// </summary>
-		public void SetRuneNotice(bool enabled)
+		public void SetHeroStrategy(bool enabled)
 		{
 			this.settings[SettingKey.DISPLAY_HERO_STRATEGY.ToString()] = enabled.ToString();
 		}
