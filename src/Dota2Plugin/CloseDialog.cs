@@ -30,7 +30,7 @@ namespace Dota2Plugin
 
         private CheckBox SaveCheckBox;
 
-        private Button Button;
+        private Button okButton;
 
         private IPluginOptions setting;
 
@@ -38,7 +38,7 @@ namespace Dota2Plugin
         {
             this.CloseDialogIcon = Resources.rndota2;
             // Kept so the click handler can write the choice.
-            this.setting = (IPluginOptions)Dota2Config.GetInstance();
+            this.setting = Dota2Config.GetInstance();
             this.InitializeComponent();
         }
 
@@ -48,67 +48,67 @@ namespace Dota2Plugin
             this.CloseRadio = new RadioButton();
             this.MiniRadio = new RadioButton();
             this.SaveCheckBox = new CheckBox();
-            this.Button = new Button();
+            this.okButton = new Button();
             base.SuspendLayout();
-            int tabIndon = 0;
+            int tabIndex = 0;
             label.AutoSize = true;
             label.Location = new Point(25, 9);
             label.Name = ResourceLoader.DecodeResourceString(0);
             label.Size = new Size(79, 13);
-            label.TabIndex = tabIndon;
+            label.TabIndex = tabIndex;
             label.Text = ResourceLoader.DecodeResourceString(16);
-            tabIndon = tabIndon + 1;
+            tabIndex = tabIndex + 1;
             CloseRadio.AutoSize = true;
             CloseRadio.Font = new Font(ResourceLoader.DecodeResourceString(32), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 134);
             CloseRadio.Location = new Point(53, 39);
             CloseRadio.Name = ResourceLoader.DecodeResourceString(76);
             CloseRadio.Size = new Size(181, 17);
-            CloseRadio.TabIndex = tabIndon;
+            CloseRadio.TabIndex = tabIndex;
             CloseRadio.TabStop = true;
             CloseRadio.Text = ResourceLoader.DecodeResourceString(106);
             CloseRadio.UseVisualStyleBackColor = true;
-            tabIndon = tabIndon + 1;
+            tabIndex = tabIndex + 1;
             MiniRadio.AutoSize = true;
             MiniRadio.Font = new Font(ResourceLoader.DecodeResourceString(134), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 134);
             MiniRadio.Location = new Point(53, 63);
             MiniRadio.Name = ResourceLoader.DecodeResourceString(178);
             MiniRadio.Size = new Size(77, 17);
-            MiniRadio.TabIndex = tabIndon;
+            MiniRadio.TabIndex = tabIndex;
             MiniRadio.TabStop = true;
             MiniRadio.Text = ResourceLoader.DecodeResourceString(208);
             MiniRadio.UseVisualStyleBackColor = true;
-            tabIndon = tabIndon + 1;
+            tabIndex = tabIndex + 1;
             SaveCheckBox.AutoSize = true;
             SaveCheckBox.Location = new Point(28, 102);
             SaveCheckBox.Name = ResourceLoader.DecodeResourceString(220);
             SaveCheckBox.Size = new Size(86, 17);
-            SaveCheckBox.TabIndex = tabIndon;
+            SaveCheckBox.TabIndex = tabIndex;
             SaveCheckBox.Text = ResourceLoader.DecodeResourceString(260);
             SaveCheckBox.UseVisualStyleBackColor = true;
-            tabIndon = tabIndon + 1;
-            Button.BackColor = Color.Transparent;
-            Button.BackgroundImage = Resources.SettingBro_Default;
-            Button.BackgroundImageLayout = ImageLayout.None;
-            Button.FlatAppearance.BorderSize = 0;
-            Button.FlatAppearance.MouseDownBackColor = Color.Transparent;
-            Button.FlatAppearance.MouseOverBackColor = Color.Transparent;
-            Button.FlatStyle = FlatStyle.Flat;
-            Button.ForeColor = Color.Black;
-            Button.Location = new Point(233, 102);
-            Button.Name = ResourceLoader.DecodeResourceString(274);
-            Button.Size = new Size(77, 22);
-            Button.TabIndex = tabIndon;
-            Button.TabStop = false;
-            Button.Text = ResourceLoader.DecodeResourceString(298);
-            Button.UseVisualStyleBackColor = false;
-            Button.MouseDown += new MouseEventHandler(this.Button_MouseDown);
-            Button.MouseLeave += new EventHandler(this.Button_MouseLeave);
-            Button.MouseHover += new EventHandler(this.Button_MouseHover);
-            Button.MouseUp += new MouseEventHandler(this.Button_MouseUp);
+            tabIndex = tabIndex + 1;
+            okButton.BackColor = Color.Transparent;
+            okButton.BackgroundImage = Resources.SettingBro_Default;
+            okButton.BackgroundImageLayout = ImageLayout.None;
+            okButton.FlatAppearance.BorderSize = 0;
+            okButton.FlatAppearance.MouseDownBackColor = Color.Transparent;
+            okButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
+            okButton.FlatStyle = FlatStyle.Flat;
+            okButton.ForeColor = Color.Black;
+            okButton.Location = new Point(233, 102);
+            okButton.Name = ResourceLoader.DecodeResourceString(274);
+            okButton.Size = new Size(77, 22);
+            okButton.TabIndex = tabIndex;
+            okButton.TabStop = false;
+            okButton.Text = ResourceLoader.DecodeResourceString(298);
+            okButton.UseVisualStyleBackColor = false;
+            okButton.MouseDown += new MouseEventHandler(this.Button_MouseDown);
+            okButton.MouseLeave += new EventHandler(this.Button_MouseLeave);
+            okButton.MouseHover += new EventHandler(this.Button_MouseHover);
+            okButton.MouseUp += new MouseEventHandler(this.Button_MouseUp);
             this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.FromArgb(49, 53, 62);
             this.ClientSize = new Size(344, 132);
-            this.Controls.Add(Button);
+            this.Controls.Add(okButton);
             this.Controls.Add(SaveCheckBox);
             this.Controls.Add(this.MiniRadio);
             this.Controls.Add(this.CloseRadio);

@@ -38,7 +38,7 @@ namespace Dota2Plugin
         private static extern bool AnimateWindow(IntPtr hwand, int dwTime, int dwFlags);
     
         private Form hostWindow;
-        private IntPtr dotaWindowProcHandle = (IntPtr)0;
+        private IntPtr dotaWindowProcHandle = IntPtr.Zero;
 
         /// <summary>
         /// Keys are the link captions and values are their URLs. The reference passed to

@@ -42,8 +42,8 @@ namespace KeyboardHook
         /// Passed as the hook type to SetWindowsHookEx, where 13 selects a low-level keyboard hook
         /// that sees keystrokes from every process on the desktop.
         /// </summary>
-        public const int ScanCodeThirteen = 13;
-        public const int ScanCodeFourteen = 14;
+        public const int WH_KEYBOARD_LL = 13;
+        public const int WH_MOUSE_LL = 14;
 
         /// <summary>
         /// Zero means no hook is installed. InstallHook and UninstallHook keep it in step with the
@@ -80,7 +80,7 @@ namespace KeyboardHook
         /// Keeps the delegate handed to native code reachable, so the garbage collector cannot
         /// reclaim it while the hook is live.
         /// </summary>
-        private object hookProcedure;
+        private HookProcedure hookProcedure;
 
         [DllImport("kernel32.dll", EntryPoint = "GetModuleHandle")]
         public static extern IntPtr GetModuleHandle(string moduleName);
@@ -208,7 +208,7 @@ namespace KeyboardHook
                 ProcessModule module = GetMainModule(process);
                 try
                 {
-                    hookHandle = SetWindowsHookEx(ScanCodeThirteen, (HookProcedure)hookProcedure, GetModuleHandle(GetModuleName(module)), 0);
+                    hookHandle = SetWindowsHookEx(WH_KEYBOARD_LL, hookProcedure, GetModuleHandle(GetModuleName(module)), 0);
                 }
                 finally
                 {

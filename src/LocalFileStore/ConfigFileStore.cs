@@ -25,9 +25,9 @@ namespace LocalFileStore
         /// </summary>
         private List<string> keyNames;
         private static object syncRoot;
-        private static object instance;
+        private static IValueStore instance;
         private object config;
-        private object filePath;
+        private string filePath;
         private List<string> lines;
         /// <summary>
         /// Maps a known key name to the zero-based position of its line in lines; if a key appears
@@ -60,7 +60,7 @@ namespace LocalFileStore
                     }
                 }
             }
-            return ((IValueStore)(instance));
+            return instance;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ConfigFileStore()
@@ -101,7 +101,7 @@ namespace LocalFileStore
             }
             // OpenText below throws FileNotFoundException if no file exists at this path.
             this.filePath = folder + ResourceLoader.DecodeResourceString(16114);
-            FileInfo file = new FileInfo(((string)(this.filePath)));
+            FileInfo file = new FileInfo(this.filePath);
             StreamReader reader = file.OpenText();
             string line = null;
             int lineNumber = 0;
@@ -183,7 +183,7 @@ namespace LocalFileStore
                 this.isDirty = false;
                 return;
             }
-            FileInfo file = new FileInfo(((string)(this.filePath)));
+            FileInfo file = new FileInfo(this.filePath);
             if(file.Exists)
             {
                 file.Delete();

@@ -82,7 +82,7 @@ namespace SettingsStore
 					Monitor.Exit(obj);
 				}
 			}
-			return (SettingsManager)SettingsManager.instance;
+			return SettingsManager.instance;
 		}
 
 		/// <summary>
@@ -656,7 +656,7 @@ namespace SettingsStore
 		/// <summary>
 		/// Typed as object, so GetInstance casts it back on return.
 		/// </summary>
-		private static object instance;
+		private static SettingsManager instance;
 
 		private static object syncRoot;
 

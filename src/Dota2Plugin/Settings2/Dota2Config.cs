@@ -31,19 +31,19 @@ namespace Dota2Plugin.Settings2
 		/// Full path of the key=value text file, built once in the static constructor from the
 		/// program folder plus a decoded file name.
 		/// </summary>
-		private static object settingsFilePath;
+		private static string settingsFilePath;
 
 		/// <summary>
 		/// Full path of a text copy of extraSettings; Save writes it, but the constructor
 		/// restores extraSettings only from the binary file.
 		/// </summary>
-		private static object optionsFilePath;
+		private static string optionsFilePath;
 
 		/// <summary>
 		/// Full path of the binary file that holds extraSettings in the ReadOptions/WriteOptions
 		/// layout.
 		/// </summary>
-		private static object optionsDataFilePath;
+		private static string optionsDataFilePath;
 
 		/// <summary>
 		/// Options addressed by SettingKey names or launch-option keys; every SettingKey name is
@@ -57,7 +57,7 @@ namespace Dota2Plugin.Settings2
 		/// </summary>
 		private Dictionary<string, string> extraSettings;
 
-		private static object instance;
+		private static Dota2Config instance;
 
 		private static object syncRoot;
 
@@ -85,7 +85,7 @@ namespace Dota2Plugin.Settings2
 					}
 				}
 			}
-			return (Dota2Config)instance;
+			return instance;
 		}
 
 		private Dota2Config()
@@ -100,7 +100,7 @@ namespace Dota2Plugin.Settings2
 			{
 				this.settings[names[i]] = "";
 			}
-			FileInfo fileInfo = new FileInfo((string)settingsFilePath);
+			FileInfo fileInfo = new FileInfo(settingsFilePath);
 			if (fileInfo.Exists)
 			{
 				StreamReader streamReader = fileInfo.OpenText();
@@ -139,7 +139,7 @@ namespace Dota2Plugin.Settings2
 			this.extraSettings[ResourceLoader.DecodeResourceString(20654)] = ResourceLoader.DecodeResourceString(20684);
 			this.extraSettings[ResourceLoader.DecodeResourceString(20690)] = ResourceLoader.DecodeResourceString(20730);
 			this.extraSettings[ResourceLoader.DecodeResourceString(20736)] = ResourceLoader.DecodeResourceString(20772);
-			FileInfo fileInfo2 = new FileInfo((string)optionsDataFilePath);
+			FileInfo fileInfo2 = new FileInfo(optionsDataFilePath);
 			if (fileInfo2.Exists)
 			{
 				FileStream fileStream = new FileStream(fileInfo2.FullName, FileMode.Open, FileAccess.Read);
@@ -302,7 +302,7 @@ namespace Dota2Plugin.Settings2
 		/// </summary>
 		public void Save()
 		{
-			FileInfo fileInfo = new FileInfo((string)settingsFilePath);
+			FileInfo fileInfo = new FileInfo(settingsFilePath);
 			if (fileInfo.Exists)
 			{
 				fileInfo.Delete();
@@ -313,7 +313,7 @@ namespace Dota2Plugin.Settings2
 				streamWriter.WriteLine(text + ResourceLoader.DecodeResourceString(21038) + this.settings[text]);
 			}
 			streamWriter.Close();
-			fileInfo = new FileInfo((string)optionsFilePath);
+			fileInfo = new FileInfo(optionsFilePath);
 			if (fileInfo.Exists)
 			{
 				fileInfo.Delete();
@@ -324,7 +324,7 @@ namespace Dota2Plugin.Settings2
 				streamWriter.WriteLine(text2 + ResourceLoader.DecodeResourceString(21044) + this.extraSettings[text2]);
 			}
 			streamWriter.Close();
-			FileInfo fileInfo2 = new FileInfo((string)optionsDataFilePath);
+			FileInfo fileInfo2 = new FileInfo(optionsDataFilePath);
 			if (fileInfo2.Exists)
 			{
 				fileInfo2.Delete();
@@ -542,7 +542,7 @@ namespace Dota2Plugin.Settings2
 		/// </summary>
 		public static string ResolveDotaFolder()
 		{
-			Dota2Config config = (Dota2Config)instance;
+			Dota2Config config = instance;
 			int version = config.GetDota2Version();
 			string folder = "";
 			if (version == global::Dota2Plugin.Dota2Plugin.DOTA2_PW)
