@@ -25,15 +25,15 @@ namespace Dota2Plugin
         /// frame on the stack and in profiler output.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRadioButtonTabStop(object e, bool f)
+        internal static void SetRadioButtonTabStop(object radioButton, bool value)
         {
-            ((System.Windows.Forms.RadioButton)e).TabStop = f;
+            ((System.Windows.Forms.RadioButton)radioButton).TabStop = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlBackgroundImageLayout(object e, ImageLayout f)
+        internal static void SetControlBackgroundImageLayout(object control, ImageLayout value)
         {
-            ((System.Windows.Forms.Control)e).BackgroundImageLayout = f;
+            ((System.Windows.Forms.Control)control).BackgroundImageLayout = value;
         }
         
         /// <summary>
@@ -42,9 +42,9 @@ namespace Dota2Plugin
         /// when FlatStyle is Flat.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetFlatAppearance(object e)
+        internal static object GetFlatAppearance(object button)
         {
-            return ((System.Windows.Forms.ButtonBase)e).FlatAppearance;
+            return ((System.Windows.Forms.ButtonBase)button).FlatAppearance;
         }
         
         /// <summary>
@@ -52,38 +52,38 @@ namespace Dota2Plugin
         /// ArgumentOutOfRangeException, and 0 draws no border at all.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFlatAppearanceBorderSize(object e, int f)
+        internal static void SetFlatAppearanceBorderSize(object appearance, int value)
         {
-            ((System.Windows.Forms.FlatButtonAppearance)e).BorderSize = f;
+            ((System.Windows.Forms.FlatButtonAppearance)appearance).BorderSize = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFlatAppearanceMouseDownBackColor(object e, Color f)
+        internal static void SetFlatAppearanceMouseDownBackColor(object appearance, Color value)
         {
-            ((System.Windows.Forms.FlatButtonAppearance)e).MouseDownBackColor = f;
+            ((System.Windows.Forms.FlatButtonAppearance)appearance).MouseDownBackColor = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFlatAppearanceMouseOverBackColor(object e, Color f)
+        internal static void SetFlatAppearanceMouseOverBackColor(object appearance, Color value)
         {
-            ((System.Windows.Forms.FlatButtonAppearance)e).MouseOverBackColor = f;
+            ((System.Windows.Forms.FlatButtonAppearance)appearance).MouseOverBackColor = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetButtonFlatStyle(object e, System.Windows.Forms.FlatStyle f)
+        internal static void SetButtonFlatStyle(object button, System.Windows.Forms.FlatStyle value)
         {
-            ((System.Windows.Forms.ButtonBase)e).FlatStyle = f;
+            ((System.Windows.Forms.ButtonBase)button).FlatStyle = value;
         }
         
         /// <summary>
-        /// The cast fails on a delegate of any type other than EventHandler, while a null f casts
-        /// and adds nothing. Calling this twice with the same handler subscribes it twice, so it
-        /// then runs twice per click.
+        /// The cast fails on a delegate of any type other than EventHandler, while a null handler
+        /// casts and adds nothing. Calling this twice with the same handler subscribes it twice, so
+        /// it then runs twice per click.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddControlClickHandler(object e, object f)
+        internal static void AddControlClickHandler(object control, object handler)
         {
-            ((System.Windows.Forms.Control)e).Click += (System.EventHandler)f;
+            ((System.Windows.Forms.Control)control).Click += (System.EventHandler)handler;
         }
         
         /// <summary>
@@ -114,9 +114,9 @@ namespace Dota2Plugin
         /// the control.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddControlMouseDownHandler(object e, object f)
+        internal static void AddControlMouseDownHandler(object control, object handler)
         {
-            ((System.Windows.Forms.Control)e).MouseDown += (System.Windows.Forms.MouseEventHandler)f;
+            ((System.Windows.Forms.Control)control).MouseDown += (System.Windows.Forms.MouseEventHandler)handler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,9 +132,9 @@ namespace Dota2Plugin
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlVisible(object e, bool f)
+        internal static void SetControlVisible(object control, bool value)
         {
-            ((System.Windows.Forms.Control)e).Visible = f;
+            ((System.Windows.Forms.Control)control).Visible = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -176,9 +176,9 @@ namespace Dota2Plugin
         /// Size is raised to the minimum.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlMinimumSize(object e, System.Drawing.Size f)
+        internal static void SetControlMinimumSize(object control, System.Drawing.Size value)
         {
-            ((System.Windows.Forms.Control)e).MinimumSize = f;
+            ((System.Windows.Forms.Control)control).MinimumSize = value;
         }
         
         /// <summary>
@@ -186,31 +186,31 @@ namespace Dota2Plugin
         /// errors on the loaded pages.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetWebBrowserScriptErrorsSuppressed(object e, bool f)
+        internal static void SetWebBrowserScriptErrorsSuppressed(object browser, bool value)
         {
-            ((System.Windows.Forms.WebBrowser)e).ScriptErrorsSuppressed = f;
+            ((System.Windows.Forms.WebBrowser)browser).ScriptErrorsSuppressed = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetWebBrowserScrollBarsEnabled(object e, bool f)
+        internal static void SetWebBrowserScrollBarsEnabled(object browser, bool value)
         {
-            ((System.Windows.Forms.WebBrowser)e).ScrollBarsEnabled = f;
+            ((System.Windows.Forms.WebBrowser)browser).ScrollBarsEnabled = value;
         }
         
         /// <summary>
-        /// Assigning Url starts navigation to that address, and f must be a System.Uri, because a
-        /// string fails the cast.
+        /// Assigning Url starts navigation to that address, and value must be a System.Uri,
+        /// because a string fails the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetWebBrowserUrl(object e, object f)
+        internal static void SetWebBrowserUrl(object browser, object value)
         {
-            ((System.Windows.Forms.WebBrowser)e).Url = (System.Uri)f;
+            ((System.Windows.Forms.WebBrowser)browser).Url = (System.Uri)value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetWebBrowserContextMenuEnabled(object e, bool f)
+        internal static void SetWebBrowserContextMenuEnabled(object browser, bool value)
         {
-            ((System.Windows.Forms.WebBrowser)e).IsWebBrowserContextMenuEnabled = f;
+            ((System.Windows.Forms.WebBrowser)browser).IsWebBrowserContextMenuEnabled = value;
         }
         
         /// <summary>
@@ -218,9 +218,9 @@ namespace Dota2Plugin
         /// tooltip text longer than 63 characters.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetNotifyIconText(object e, object f)
+        internal static void SetNotifyIconText(object notifyIcon, object value)
         {
-            ((System.Windows.Forms.NotifyIcon)e).Text = (string)f;
+            ((System.Windows.Forms.NotifyIcon)notifyIcon).Text = (string)value;
         }
         
         /// <summary>
@@ -228,41 +228,41 @@ namespace Dota2Plugin
         /// double-clicks the icon in the notification area.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddNotifyIconMouseDoubleClickHandler(object e, object f)
+        internal static void AddNotifyIconMouseDoubleClickHandler(object notifyIcon, object handler)
         {
-            ((System.Windows.Forms.NotifyIcon)e).MouseDoubleClick += (System.Windows.Forms.MouseEventHandler)f;
+            ((System.Windows.Forms.NotifyIcon)notifyIcon).MouseDoubleClick += (System.Windows.Forms.MouseEventHandler)handler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripBackColor(object e, Color f)
+        internal static void SetToolStripBackColor(object toolStrip, Color value)
         {
-            ((System.Windows.Forms.ToolStrip)e).BackColor = f;
+            ((System.Windows.Forms.ToolStrip)toolStrip).BackColor = value;
         }
         
         /// <summary>
         /// Returns the live item collection, which AddToolStripItemCollectionRange then fills.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetToolStripItems(object e)
+        internal static object GetToolStripItems(object toolStrip)
         {
-            return ((System.Windows.Forms.ToolStrip)e).Items;
+            return ((System.Windows.Forms.ToolStrip)toolStrip).Items;
         }
         
         /// <summary>
-        /// f must be an array typed as ToolStripItem[], and a null array throws
+        /// newItems must be an array typed as ToolStripItem[], and a null array throws
         /// ArgumentNullException. The items are appended in array order, so that order is the order
         /// they appear in the strip.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddToolStripItemCollectionRange(object e, object f)
+        internal static void AddToolStripItemCollectionRange(object items, object newItems)
         {
-            ((System.Windows.Forms.ToolStripItemCollection)e).AddRange((System.Windows.Forms.ToolStripItem[])f);
+            ((System.Windows.Forms.ToolStripItemCollection)items).AddRange((System.Windows.Forms.ToolStripItem[])newItems);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripRenderMode(object e, System.Windows.Forms.ToolStripRenderMode f)
+        internal static void SetToolStripRenderMode(object toolStrip, System.Windows.Forms.ToolStripRenderMode value)
         {
-            ((System.Windows.Forms.ToolStrip)e).RenderMode = f;
+            ((System.Windows.Forms.ToolStrip)toolStrip).RenderMode = value;
         }
         
         /// <summary>
@@ -271,33 +271,33 @@ namespace Dota2Plugin
         /// edge.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripDropDownMenuShowImageMargin(object e, bool f)
+        internal static void SetToolStripDropDownMenuShowImageMargin(object menu, bool value)
         {
-            ((System.Windows.Forms.ToolStripDropDownMenu)e).ShowImageMargin = f;
+            ((System.Windows.Forms.ToolStripDropDownMenu)menu).ShowImageMargin = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemForeColor(object e, Color f)
+        internal static void SetToolStripItemForeColor(object item, Color value)
         {
-            ((System.Windows.Forms.ToolStripItem)e).ForeColor = f;
+            ((System.Windows.Forms.ToolStripItem)item).ForeColor = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemName(object e, object f)
+        internal static void SetToolStripItemName(object item, object value)
         {
-            ((System.Windows.Forms.ToolStripItem)e).Name = (string)f;
+            ((System.Windows.Forms.ToolStripItem)item).Name = (string)value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemSize(object e, System.Drawing.Size f)
+        internal static void SetToolStripItemSize(object item, System.Drawing.Size value)
         {
-            ((System.Windows.Forms.ToolStripItem)e).Size = f;
+            ((System.Windows.Forms.ToolStripItem)item).Size = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemText(object e, object f)
+        internal static void SetToolStripItemText(object item, object value)
         {
-            ((System.Windows.Forms.ToolStripItem)e).Text = (string)f;
+            ((System.Windows.Forms.ToolStripItem)item).Text = (string)value;
         }
         
         /// <summary>
@@ -305,18 +305,18 @@ namespace Dota2Plugin
         /// which mouse button was released.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AddToolStripItemMouseUpHandler(object e, object f)
+        internal static void AddToolStripItemMouseUpHandler(object item, object handler)
         {
-            ((System.Windows.Forms.ToolStripItem)e).MouseUp += (System.Windows.Forms.MouseEventHandler)f;
+            ((System.Windows.Forms.ToolStripItem)item).MouseUp += (System.Windows.Forms.MouseEventHandler)handler;
         }
         
         /// <summary>
         /// Pixels of this colour in the item's image are drawn as transparent.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolStripItemImageTransparentColor(object e, Color f)
+        internal static void SetToolStripItemImageTransparentColor(object item, Color value)
         {
-            ((System.Windows.Forms.ToolStripItem)e).ImageTransparentColor = f;
+            ((System.Windows.Forms.ToolStripItem)item).ImageTransparentColor = value;
         }
         
         /// <summary>
@@ -330,36 +330,36 @@ namespace Dota2Plugin
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetContainerControlAutoScaleMode(object e, AutoScaleMode f)
+        internal static void SetContainerControlAutoScaleMode(object control, AutoScaleMode value)
         {
-            ((System.Windows.Forms.ContainerControl)e).AutoScaleMode = f;
+            ((System.Windows.Forms.ContainerControl)control).AutoScaleMode = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormClientSize(object e, System.Drawing.Size f)
+        internal static void SetFormClientSize(object form, System.Drawing.Size value)
         {
-            ((System.Windows.Forms.Form)e).ClientSize = f;
+            ((System.Windows.Forms.Form)form).ClientSize = value;
         }
         
         /// <summary>
         /// With false, the title bar shows no minimize, maximize or close buttons.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormControlBox(object e, bool f)
+        internal static void SetFormControlBox(object form, bool value)
         {
-            ((System.Windows.Forms.Form)e).ControlBox = f;
+            ((System.Windows.Forms.Form)form).ControlBox = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetControlCollection(object e)
+        internal static object GetControlCollection(object control)
         {
-            return ((System.Windows.Forms.Control)e).Controls;
+            return ((System.Windows.Forms.Control)control).Controls;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormBorderStyle(object e, System.Windows.Forms.FormBorderStyle f)
+        internal static void SetFormBorderStyle(object form, System.Windows.Forms.FormBorderStyle value)
         {
-            ((System.Windows.Forms.Form)e).FormBorderStyle = f;
+            ((System.Windows.Forms.Form)form).FormBorderStyle = value;
         }
         
         /// <summary>
@@ -367,15 +367,15 @@ namespace Dota2Plugin
         /// area.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormIsMdiContainer(object e, bool f)
+        internal static void SetFormIsMdiContainer(object form, bool value)
         {
-            ((System.Windows.Forms.Form)e).IsMdiContainer = f;
+            ((System.Windows.Forms.Form)form).IsMdiContainer = value;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlName(object e, object f)
+        internal static void SetControlName(object control, object value)
         {
-            ((System.Windows.Forms.Control)e).Name = (string)f;
+            ((System.Windows.Forms.Control)control).Name = (string)value;
         }
         
         /// <summary>
@@ -383,25 +383,25 @@ namespace Dota2Plugin
         /// then.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormStartPosition(object e, FormStartPosition f)
+        internal static void SetFormStartPosition(object form, FormStartPosition value)
         {
-            ((System.Windows.Forms.Form)e).StartPosition = f;
+            ((System.Windows.Forms.Form)form).StartPosition = value;
         }
         
         /// <summary>
-        /// ResumeLayout undoes one SuspendLayout call on the control. With f false, the pending
-        /// layout is not applied until PerformControlLayout is called.
+        /// ResumeLayout undoes one SuspendLayout call on the control. With performLayout false, the
+        /// pending layout is not applied until PerformControlLayout is called.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ResumeControlLayout(object e, bool f)
+        internal static void ResumeControlLayout(object control, bool performLayout)
         {
-            ((System.Windows.Forms.Control)e).ResumeLayout(f);
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void PerformControlLayout(object e)
+        internal static void PerformControlLayout(object control)
         {
-            ((System.Windows.Forms.Control)e).PerformLayout();
+            ((System.Windows.Forms.Control)control).PerformLayout();
         }
         
         /// <summary>
@@ -409,28 +409,28 @@ namespace Dota2Plugin
         /// implements ISupportInitialize, and any other object fails the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void EndSupportInitialize(object e)
+        internal static void EndSupportInitialize(object component)
         {
-            ((System.ComponentModel.ISupportInitialize)e).EndInit();
+            ((System.ComponentModel.ISupportInitialize)component).EndInit();
         }
         
         /// <summary>
         /// Does exactly what ResumeControlLayout does, so the two can be used interchangeably.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ResumeControlLayoutAlt(object e, bool f)
+        internal static void ResumeControlLayoutAlt(object control, bool performLayout)
         {
-            ((System.Windows.Forms.Control)e).ResumeLayout(f);
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
         
         /// <summary>
-        /// f is the control that shows the tip and k is its text, both cast from object. Calling
+        /// control is the one that shows the tip and text is its text, both cast from object. Calling
         /// this again for the same control replaces the earlier text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetToolTipText(object e, object f, object k)
+        internal static void SetToolTipText(object toolTip, object control, object text)
         {
-            ((System.Windows.Forms.ToolTip)e).SetToolTip((System.Windows.Forms.Control)f, (string)k);
+            ((System.Windows.Forms.ToolTip)toolTip).SetToolTip((System.Windows.Forms.Control)control, (string)text);
         }
         
         /// <summary>
