@@ -22,9 +22,9 @@ namespace Dota2Plugin
         /// setting a DialogResult, unlike ConfirmSettings.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void HandleButtonClick(object e, System.EventArgs f)
+        private void HandleButtonClick(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             SetBackgroundImage(button, GetSettingBroDefaultImage());
             CloseForm(this);
         }
@@ -35,9 +35,9 @@ namespace Dota2Plugin
         /// would be overwritten by the loop.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetOtherButtons(object e, System.Windows.Forms.MouseEventArgs f)
+        private void ResetOtherButtons(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             foreach (System.Windows.Forms.Button other in this.buttonList)
             {
                 SetBackgroundImage(other, GetFuncButtonDefaultImage());
@@ -49,9 +49,9 @@ namespace Dota2Plugin
         /// Hides every panel, then shows the one at the sender's position in buttonList.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelForButton(object e, System.Windows.Forms.MouseEventArgs f)
+        private void SelectPanelForButton(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             foreach (System.Windows.Forms.Panel panel in this.optionPanels)
             {
                 SetControlVisible(panel, false);
@@ -67,16 +67,16 @@ namespace Dota2Plugin
         /// and Close1 the same way.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnPictureClick(object e, System.EventArgs f)
+        private void OnPictureClick(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)e;
+            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)sender;
             SetBackgroundImage(pictureBox, GetClose2Image());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnPictureMouseUp(object e, System.Windows.Forms.MouseEventArgs f)
+        private void OnPictureMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)e;
+            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)sender;
             SetBackgroundImage(pictureBox, GetClose3Image());
         }
 
@@ -84,15 +84,15 @@ namespace Dota2Plugin
         /// Closes straight away, with the same result as HandleButtonClick minus the image reset.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnCloseMouseClick(object e, System.Windows.Forms.MouseEventArgs f)
+        private void OnCloseMouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             CloseForm(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnHelpPictureClick(object e, System.EventArgs f)
+        private void OnHelpPictureClick(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)e;
+            System.Windows.Forms.PictureBox pictureBox = (System.Windows.Forms.PictureBox)sender;
             SetBackgroundImage(pictureBox, GetClose1Image());
         }
 
@@ -101,23 +101,23 @@ namespace Dota2Plugin
         /// not reset any settings, because that happens in ApplyButtonClick.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnSecondaryButtonClick(object e, System.EventArgs f)
+        private void OnSecondaryButtonClick(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             SetBackgroundImage(button, GetSettingBroOverImage());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnButtonMouseLeave(object e, System.Windows.Forms.MouseEventArgs f)
+        private void OnButtonMouseLeave(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             SetBackgroundImage(button, GetSettingBroClickImage());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnResetButtonClick(object e, System.EventArgs f)
+        private void OnResetButtonClick(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             SetBackgroundImage(button, GetSettingBroDefaultImage());
         }
 
@@ -127,9 +127,9 @@ namespace Dota2Plugin
         /// closes last with DialogResult.OK.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ConfirmSettings(object e, System.Windows.Forms.MouseEventArgs f)
+        private void ConfirmSettings(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             SetBackgroundImage(button, GetSettingBroDefaultImage());
             SaveSettings();
             SleepThread(1000);
@@ -144,9 +144,9 @@ namespace Dota2Plugin
         /// the reload is skipped; either failure is shown as a message and the dialog stays open.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ApplyButtonClick(object e, System.Windows.Forms.MouseEventArgs f)
+        private void ApplyButtonClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.Button button = (System.Windows.Forms.Button)e;
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
             SetBackgroundImage(button, GetSettingBroDefaultImage());
             try
             {

@@ -82,7 +82,7 @@ namespace Dota2Plugin
             liveVideoList = video;
         }
 
-        private void MatchNoteForm_Load(object e, EventArgs f)
+        private void MatchNoteForm_Load(object sender, EventArgs e)
         {
             // WorkingArea leaves out the taskbar, so the pop-up sits just above it.
             Rectangle r = Screen.PrimaryScreen.WorkingArea;
@@ -138,7 +138,7 @@ namespace Dota2Plugin
             timer.Enabled = true;
         }
 
-        private void MatchNoteForm_FormClosing(object e, FormClosingEventArgs f)
+        private void MatchNoteForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Every close path comes through here, so the window always fades out over one second
             // before it goes away, and the countdown stops until the next showing.
@@ -146,34 +146,34 @@ namespace Dota2Plugin
             AnimateWindow(this.Handle, 1000, AW_HIDE | AW_BLEND);
         }
 
-        private void pbCloseMatch_MouseClick(Object e, MouseEventArgs f)
+        private void pbCloseMatch_MouseClick(Object sender, MouseEventArgs e)
         {
             this.Close();
         }
 
-        private void pbCloseMatch_MouseHover(Object e, EventArgs f)
+        private void pbCloseMatch_MouseHover(Object sender, EventArgs e)
         {
             // These three handlers swap the close image: close2 on hover, close3 on press, close1
             // on leave.
-            PictureBox p = (PictureBox)e;
+            PictureBox p = (PictureBox)sender;
             p.BackgroundImage = Properties.Resources.close2;
         }
 
-        private void pbCloseMatch_MouseLeave(Object e, EventArgs f)
+        private void pbCloseMatch_MouseLeave(Object sender, EventArgs e)
         {
-            PictureBox p = (PictureBox)e;
+            PictureBox p = (PictureBox)sender;
             p.BackgroundImage = Properties.Resources.close1;
         }
 
-        private void pbCloseMatch_MouseDown(Object e, MouseEventArgs f)
+        private void pbCloseMatch_MouseDown(Object sender, MouseEventArgs e)
         {
-            PictureBox p = (PictureBox)e;
+            PictureBox p = (PictureBox)sender;
             p.BackgroundImage = Properties.Resources.close3;
         }
 
-        private void label_LinkClicked(object e, LinkLabelLinkClickedEventArgs f)
+        private void label_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel l = (LinkLabel)e;
+            LinkLabel l = (LinkLabel)sender;
 
             string s = (string)l.Text;
 
