@@ -171,8 +171,8 @@ namespace Dota2Plugin
 				{
 					return;
 				}
-				this.noteForm.SetNewVideoList(dictionary);
-				this.noteForm.ShowDialog();
+				this.videoNoteForm.SetNewVideoList(dictionary);
+				this.videoNoteForm.ShowDialog();
 				return;
 			}
 			// Equal but empty note text means nothing is followed.
@@ -273,8 +273,8 @@ namespace Dota2Plugin
 			{
 				return;
 			}
-			this.noteForm.SetNewVideoList(dictionary);
-			this.noteForm.ShowDialog();
+			this.videoNoteForm.SetNewVideoList(dictionary);
+			this.videoNoteForm.ShowDialog();
 		}
 	}
 }

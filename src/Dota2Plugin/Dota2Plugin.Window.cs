@@ -79,7 +79,7 @@ namespace Dota2Plugin
         private Dictionary<string, string> noteValues = new Dictionary<string, string>();
         private System.Timers.Timer pollTimer;
         private MatchNoteForm matchNoteForm;
-        private MatchNoteForm noteForm;
+        private MatchNoteForm videoNoteForm;
         private string pendingUrl;
 
         public Dota2Plugin()
@@ -91,7 +91,7 @@ namespace Dota2Plugin
             hotkeyListener = new KeyboardHookManager(GetControlHandle(this));
             InitializeControls();
             matchNoteForm = new MatchNoteForm(this);
-            noteForm = new MatchNoteForm(this);
+            videoNoteForm = new MatchNoteForm(this);
             // Both polls run on the timer's thread and show their forms from there.
             SetCheckForIllegalCrossThreadCalls(false);
             pollTimer = new System.Timers.Timer();

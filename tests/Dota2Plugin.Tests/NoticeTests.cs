@@ -36,7 +36,7 @@ namespace Dota2Plugin.Tests
         {
             Harness.StandIn();
             Dota2Plugin window = new Dota2Plugin();
-            MatchNoteForm notice = Harness.Get<MatchNoteForm>(window, "noteForm");
+            MatchNoteForm notice = Harness.Get<MatchNoteForm>(window, "videoNoteForm");
             notice.SetNewVideoList(new Dictionary<string, string> { { "other", "ftp://127.0.0.1/b" } });
             notice.Show();
             LinkLabel link = Links(notice)[0];
